@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TilesController : MonoBehaviour
+{
+    public GameObject[] allTiles;
+}
