@@ -166,7 +166,7 @@ public enum AllThemes
 
 public enum MovingPath
 {
-    MoveFront,
+    MoveForward,
     MoveBack,
     MoveLeft,
     MoveRight
@@ -275,6 +275,38 @@ public enum NativeShare
     WHATSAPP,
     INSTAGRAM,
     COMMON
+}
+public enum GamePlayUnlockingCharIndex
+{
+    CharFourth = 3
+}
+
+/// <summary>
+/// Character indexes with a power-up against a fail type; index 12 has one too and is named by its
+/// number.
+/// </summary>
+public enum PowerUpChars
+{
+    Horia,
+    Fzzer,
+    ViviMoose,
+    Bing,
+    Ehmilutch,
+    Reeman,
+    Kmarut,
+    Strachi,
+    ChoCho,
+    Bebins,
+    BulBul,
+    Sunny,
+    Evee = 13,
+    GymBoi,
+    SmileBoy,
+    Chakacha,
+    Miss_G_Man,
+    Roli,
+    SmileGirl,
+    Feyo
 }
 #endregion Enums
 

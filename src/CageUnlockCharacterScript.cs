@@ -91,7 +91,7 @@ public class CageUnlockCharacterScript : MonoBehaviour {
 
             MyGameConstants.cageOrder = cageOrder;
 
-			if(colliderStatus == ColliderStatus.UnlockingCharacter)
+			if(colliderStatus == ColliderStatus.Cage)
 			{
 				// Drops the cage to y -0.5 over half a second.
 				iTween.MoveTo (gameObject , iTween.Hash ("y", -0.5, "time", 0.5, "delay", 0, "easetype", iTween.EaseType.easeInOutBack));

@@ -215,11 +215,11 @@ public class CardsManagerScript : MonoBehaviour
     public void ClaimBtnClick()
     {
         collectingEffect.SetActive(true);
+        MyGameConstants.AddGold(RewardGold[currentCardNum], true);
         UIManager.Instance.ShowGoldAddingEffect(animPageTotalGold, RewardGold[currentCardNum]);
 
         Invoke("CloseAnimSet", .75f);
         Invoke("OffCollectingEffect", 1f);
-        MyGameConstants.AddGold(RewardGold[currentCardNum], true);
         totalGoldText.text = MyGameConstants.GetTotalGold().ToString();
 
         if (AnalyticsHandler_CaltaVo.Instance)

@@ -18,7 +18,7 @@ public class DirectionChange : MonoBehaviour
         {
             if (selectTurnings == SelectTurning.TurnFront)
             {
-                GamePlayManagerScript.Instance.movingPath = MovingPath.MoveFront;
+                GamePlayManagerScript.Instance.movingPath = MovingPath.MoveForward;
                 GamePlayManagerScript.Instance.currentPlayer.transform.eulerAngles = GamePlayManagerScript.Instance.frontLook;
             }
             else if (selectTurnings == SelectTurning.TurnLeft)

@@ -1510,7 +1510,7 @@ public class GamePlayManagerScript : MonoBehaviour
 
             case 0:
                 failType = FailType.ExplodeBomb;
-                CheckPlayerPowerUps(failType, MyGameConstants.currentPlayerIndex);
+                CheckPowerUps();
                 delayTimePreLevelFail = 2f;
                 delayTimePowerUp = 1f;
                 if (!MyGameConstants.doNotKillPlayer)
@@ -1928,11 +1928,11 @@ public class GamePlayManagerScript : MonoBehaviour
                 CheckPowerUps();
                 if (MyGameConstants.inVersusMode && !playerChance)
                 {
-                    SetFailObjectToCharacterParent(woodenLog, woodenLogPos, opponentPlayer);
+                    SetFailObjectToCharacterParent(boomerang, boomerangPos, opponentPlayer);
                 }
                 else
                 {
-                    SetFailObjectToCharacterParent(woodenLog, woodenLogPos, currentPlayer);
+                    SetFailObjectToCharacterParent(boomerang, boomerangPos, currentPlayer);
                 }
 
                 boomerang.SetActive(true);
@@ -2043,6 +2043,7 @@ public class GamePlayManagerScript : MonoBehaviour
             else
             {
                 MyGameConstants.playerWon = true;
+                MyGameConstants.AddGold((MyGameConstants.versusModeBetAmount * 2), true);
                 Invoke("ShowVersusModeResultsPage", delayTimePreLevelFail);
                 Invoke("ResetOpponentRopeHanging", delayTimePreLevelFail + 0.5f);
             }
@@ -4183,7 +4184,7 @@ public class GamePlayManagerScript : MonoBehaviour
     {
         if (temp11 == temp10)
         {
-            temp11 = Random.Range(0, set1_intermediateSetOfThemes.Length);
+            temp11 = Random.Range(0, set4_intermediateSetOfThemes.Length);
             if (temp11 == temp10)
             {
                 CheckThirdThemeRepeat_Set4();

@@ -127,8 +127,6 @@ public class LevelFailPageScript : MonoBehaviour
 		bestStepsText.text = GameDataHandler.Instance.GameData.BestSteps.ToString();
 		currentStepsText.text = MyGameConstants.currentSteps.ToString();
 		currentGoldText.text = MyGameConstants.currentGoldEarned.ToString();
-        // The run's gold is displayed first and then added to the saved total through AddGold.
-        MyGameConstants.AddGold(MyGameConstants.currentGoldEarned, false);
 
         // The score is sent only when the handler exists and reports a signed-in player; otherwise
         // nothing is reported.

@@ -1,64 +1,24 @@
 /*
- * Holds game-wide static state shared by the scripts: enums for game phase, gift trigger and theme
- * type, PlayerPrefs key names, flags and counters, references to UI pages, and helpers that read
+ * Holds game-wide static state shared by the scripts: an enum for the cage order,
+ * PlayerPrefs key names, flags and counters, references to UI pages, and helpers that read
  * and change the gold, key, shield and hint totals kept in GameDataHandler's GameData. All fields
  * are static, so every script sees the same values and a change made anywhere is seen everywhere.
  * The resource helpers can show a toast through UIManager when asked.
  */
 using UnityEngine;
 
-/// <summary>
-/// Game phase values; for example, PopupHandler updates its countdown only while the status is
-/// FreeGift, and gold tiles are shown on a new theme only during GamePlay.
-/// </summary>
-public enum GameStatus{
-	GamePlay,
-	NearFinish,
-	Finish,
-	Lose,
-	Menu,
-    SaveMePage,
-    UnlockAllCharactersPage,
-    UpgradePage,
-    FreeGift,
-    GamePlayUnlcok,
-    Pause,
-    Settings,
-    DailyBonus,
-    StartCounter,
-	SpinWheel,
-	ChangeLangugage,
-	ResetCheckpoint,
-	VersusMode
-}
-
-/// <summary>
-/// Selects which free-gift check a PopupHandler trigger runs.
-/// </summary>
-public enum ColliderType
-{
-    First,
-    Second
-}
-
 public enum CageOrder
 {
     First,
-	Second
-}
-
-//-------------------- Theme Enums --------------
-
-public enum ThemeType
-{
-    /// <summary>
-    /// Solid themes disable the in-game hint button when the player enters them; the other types
-    /// enable it.
-    /// </summary>
-    Solid,
-    Zigzag,
-    Combination,
-    Triple
+	Second,
+	Third,
+	Fourth,
+	Fifth,
+	Sixth,
+	Seventh,
+	Eight,
+	Nineth,
+	Tenth
 }
 
 public class MyGameConstants : MonoBehaviour
@@ -271,6 +231,25 @@ public class MyGameConstants : MonoBehaviour
 	public static int GetTotalHints()
 	{
 		return GameDataHandler.Instance.GameData.TotalHints;
+	}
+
+	public enum CharacterId
+	{
+		DARKCHOCOLATE = 3
+	}
+
+	public enum GamePlayCharacterId
+	{
+		SAW_PRO,
+		KNIFE,
+		WOLF,
+		TASMANIAN_DEVIL,
+		SHARK,
+		MILITARY,
+		COWBOY,
+		FIREMAN,
+		SPIDERMAN,
+		HULK
 	}
 
 }

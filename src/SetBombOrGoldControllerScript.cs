@@ -37,7 +37,7 @@ public class SetBombOrGoldControllerScript : MonoBehaviour {
 
 
 			//================================================ Setting And validating the required texts to be shown
-			if (MyGameConstants.themeType == ThemeType.Solid) {
+			if (MyGameConstants.themeType == ThemeType.BasicTheme) {
 				
 				// Solid themes keep the hint button visible at full scale but not interactable,
 				// and hide its glow.

@@ -239,7 +239,7 @@ public class SpinWheelControllerScript : MonoBehaviour
 		plusOneSpinAnim.SetActive(false);
 		FreeSpinSuccess();
 		spinBtn.gameObject.SetActive(true);
-		spinBtn.gameObject.SetActive(true);
+		backBtnObj.gameObject.SetActive(true);
 		backBtn.enabled = true;
 	}
 

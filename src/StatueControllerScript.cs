@@ -32,7 +32,7 @@ public class StatueControllerScript : MonoBehaviour
 		MyGameConstants.killedByStatue = false;
 		GamePlayManagerScript.Instance.PlayerShoutingSound();
 		GamePlayManagerScript.Instance.gameStatus = GameStatus.PreLevelFail;
-		iTween.MoveTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Y", (object)(GamePlayManagerScript.Instance.currentPlayer.transform.position.y + 3f), "Z", (object)(GamePlayManagerScript.Instance.currentPlayer.transform.position.z - 8f), "time", (object)0.5, "easetype", (object)iTween.EaseType.linear, "oncomplete", (object)"SpikeBallPullDownAnim", "oncompletetarget", (object)base.gameObject));
+		iTween.MoveTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Y", (object)(GamePlayManagerScript.Instance.currentPlayer.transform.position.y + 3f), "Z", (object)(GamePlayManagerScript.Instance.currentPlayer.transform.position.z - 8f), "time", (object)0.5, "easetype", (object)iTween.EaseType.linear, "oncomplete", (object)"SpikeBallPullDownAnim", "oncompletetarget", (object)GamePlayManagerScript.Instance.gameObject));
 		iTween.RotateTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Z", (object)180, "time", (object)0.5, "easetype", (object)iTween.EaseType.linear));
 	}
 

@@ -718,7 +718,7 @@ public class UIManager : MonoBehaviour
             GameDataHandler.Instance.GameData.CheckPointsCrossed == 7 ||
             GameDataHandler.Instance.GameData.CheckPointsCrossed == 9)
         {
-            if (MyGameConstants.themeType != ThemeType.Known)
+            if (MyGameConstants.themeType != ThemeType.BasicTheme)
             {
                 ThemeController.Instance.StartCoroutine (ThemeController.Instance.ShowGoldTilesOnPath (0.02f));
             }
@@ -1570,6 +1570,7 @@ public class UIManager : MonoBehaviour
     public void ShowLevelFailPage ()
     {
         GamePlayManagerScript.Instance.gameStatus = GameStatus.LevelFail;               // Level fail game status
+        MyGameConstants.AddGold (MyGameConstants.currentGoldEarned, false);             // The run's gold, credited once
         MyGameConstants.LevelFailPage.SetActive (true);                                 // LevelFail Page  true
 
         PlayerPrefs.SetInt ("LevelFailCount", (PlayerPrefs.GetInt ("LevelFailCount") + 1));
@@ -1864,7 +1865,7 @@ public class UIManager : MonoBehaviour
 
         MyGameConstants.SettingsPage.SetActive (false);                                 // Settings Page false
 
-        if (GamePlayManagerScript.Instance.gameStatus == GameStatus.MenuPage)                           // If MenuPage
+        if (GamePlayManagerScript.Instance.gameStatus == GameStatus.Menu)                           // If MenuPage
         {
             MyGameConstants.MenuPage.SetActive (true);                                  // Setting true menu page
         }
@@ -2263,7 +2264,7 @@ public class UIManager : MonoBehaviour
         AudioManager.Instance.buttonAudioSource.Play ();                                // Button click audio
 
         // Update current player index and value
-        if (MyGameConstants.cageOrder == CageOrder.FIrst)
+        if (MyGameConstants.cageOrder == CageOrder.First)
         {
             MyGameConstants.currentPlayerIndex = MyGameConstants.TotalCharacters;
         }
@@ -2351,7 +2352,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     void CheckShowMultiplayerInfoPopup ()
     {
-        if (MyGameConstants.cageOrder == CageOrder.FIrst)
+        if (MyGameConstants.cageOrder == CageOrder.First)
         {
             GamePlayManagerScript.Instance.gameStatus = GameStatus.MultiplayerInfo;
             MyGameConstants.GamePlayPage.SetActive (false);
@@ -2380,7 +2381,7 @@ public class UIManager : MonoBehaviour
         AudioManager.Instance.buttonAudioSource.Play ();                                // Button click audio
 
         // Collect gold based upon cage type
-        if (MyGameConstants.cageOrder == CageOrder.FIrst)
+        if (MyGameConstants.cageOrder == CageOrder.First)
         {
             MyGameConstants.AddGold (250, true);
         }
@@ -3154,7 +3155,7 @@ public class UIManager : MonoBehaviour
     {
         if (PluginManager.Instance)     // If present
         {
-            PluginManager.Instance.NativeShare (NativeShare.FACEBOOK);
+            CaltaVoLibHandler_CaltaVo.Instance.NativeSharing (NativeShare.FACEBOOK);            // Native sharing
         }
 
         if (ServerDataHandler.Instance != null && ServerDataHandler.Instance.BaseData != null 

@@ -315,7 +315,7 @@ public class UpgradeManagerScript : MonoBehaviour
 
 		MyGameConstants.UpgradePage.SetActive (false);
 
-		if (GamePlayManagerScript.Instance.gameStatus == GameStatus.MainMenu) {
+		if (GamePlayManagerScript.Instance.gameStatus == GameStatus.Menu) {
 
 			MyGameConstants.MenuPage.SetActive (true);
 		} else if (GamePlayManagerScript.Instance.gameStatus == GameStatus.LevelFail) {
@@ -388,7 +388,7 @@ public class UpgradeManagerScript : MonoBehaviour
 	}
 	void CageCharacterSelected(int index)
 	{
-		if (index + MyGameConstants.TotalCharacters == MyGameConstants.currentPlayerIndex) {
+		if (index == MyGameConstants.currentPlayerIndex) {
 			selectBtn.SetActive (true);
 			availableBtn.SetActive (false);
 		} else {

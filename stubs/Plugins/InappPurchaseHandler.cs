@@ -1,0 +1,31 @@
+/*
+ * Stands in for the in-app billing service. Every purchase is answered unpaid and nothing is
+ * granted; there is no price catalogue, so no price is known.
+ */
+using System;
+using UnityEngine;
+
+public class InappPurchaseHandler : MonoBehaviour
+{
+    public static InappPurchaseHandler Instance;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    /// <summary>Answers the purchase unpaid: the callback receives false.</summary>
+    public void BuyProduct(int productIndex, bool subscription, Action<bool> onResult)
+    {
+        Debug.Log("Billing: " + (subscription ? "subscription " : "product ") + productIndex + " not paid, nothing granted");
+        if (onResult != null)
+            onResult(false);
+    }
+
+    /// <summary>No price catalogue: always null.</summary>
+    public string GetPrice(int productIndex, bool subscription)
+    {
+        Debug.Log("Billing: no price known for " + (subscription ? "subscription " : "product ") + productIndex);
+        return null;
+    }
+}

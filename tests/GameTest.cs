@@ -1,0 +1,53 @@
+/*
+ * Base of the tests: each test launches the game through the host's scene with its own folder of
+ * saved data, drives it with the host's commands and can launch it again on the same data.
+ */
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+	readonly string dataPath = Path.Combine (Path.GetTempPath (), "game-test-" + Guid.NewGuid ().ToString ("N"));
+
+	protected GameTest ()
+	{
+		Directory.CreateDirectory (dataPath);
+		Environment.SetEnvironmentVariable ("UNITY_PERSISTENT_DATA_PATH", dataPath);
+		GameScene.Build ();
+	}
+
+	protected static GameData Data => GameDataHandler.Instance.GameData;
+
+	protected static void Run (params string[] lines)
+	{
+		foreach (string line in lines)
+			Commands.Run (line);
+	}
+
+	/// <summary>Quits the game, saving, and launches it again on the same data.</summary>
+	protected static void Relaunch ()
+	{
+		PlayerLoop.Quit ();
+		GameScene.Build ();
+	}
+
+	/// <summary>From the first launch to the menu: claims day 1 and closes the intro.</summary>
+	protected static void ToMenu ()
+	{
+		Run ("click UIManager.DailyBonusClaimBtn_Click 0", "wait 2");
+		for (int i = 0; i < 9 && MyGameConstants.introPopup.activeInHierarchy; i++)
+			Run ("click IntroPageManager.TapToContinueClick", "wait 0.5");
+	}
+
+	protected static bool Shown (GameObject page) => page.activeInHierarchy;
+
+	public void Dispose ()
+	{
+		PlayerLoop.Reset ();
+		Directory.Delete (dataPath, true);
+	}
+}
