@@ -70,7 +70,17 @@ namespace UnityEngine
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         public void Scale(Vector3 s) { x *= s.x; y *= s.y; z *= s.z; }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
+        /// <summary>
+        /// Lands on b once within float noise of it. The scripts test arrival by printing positions
+        /// with two decimals; Unity's runtime prints a float rounded to 7 digits first, .NET prints
+        /// it exactly, so a lerp stopping one float step short would print differently here.
+        /// </summary>
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+        {
+            Vector3 r = LerpUnclamped(a, b, Mathf.Clamp01(t));
+            return new Vector3(Land(r.x, b.x), Land(r.y, b.y), Land(r.z, b.z));
+        }
+        static float Land(float r, float b) => Math.Abs(b - r) <= 1e-5f * Math.Max(1f, Math.Abs(b)) ? b : r;
         public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { Vector3 v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
         public static Vector3 ClampMagnitude(Vector3 v, float max) => v.sqrMagnitude > max * max ? v.normalized * max : v;
