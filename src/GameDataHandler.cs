@@ -36,28 +36,7 @@ public class GameDataHandler : MonoBehaviour
 
 	GameData Load()
 	{
-		GameData data = null;
-
-		if (PlayerPrefs.HasKey(SaveKey))
-		{
-			try
-			{
-				data = JsonUtility.FromJson<GameData>(PlayerPrefs.GetString(SaveKey));
-			}
-			catch (Exception)
-			{
-				// Unreadable save: start again from a new GameData.
-				data = null;
-			}
-		}
-
-		if (data == null)
-		{
-			return new GameData();
-		}
-
-		data.FitArrays();
-		return data;
+		return PlayerPrefs.HasKey(SaveKey) ? JsonUtility.FromJson<GameData>(PlayerPrefs.GetString(SaveKey)) : new GameData();
 	}
 
 	void Save()
@@ -109,43 +88,5 @@ public class GameData
 	public GameData()
 	{
 		CharacterStatus[0] = 1;
-	}
-
-	/// <summary>
-	/// Gives a loaded save arrays of the full length, keeping the stored values.
-	/// </summary>
-	internal void FitArrays()
-	{
-		CardsStatus = Fit(CardsStatus, 32);
-		CharacterStatus = Fit(CharacterStatus, 12);
-		GamePlayCharacterUnlockStatus = Fit(GamePlayCharacterUnlockStatus, 10);
-		AchievementStatus = Fit(AchievementStatus, 10);
-
-		if (FirstGiftCurrentTime == null)
-		{
-			FirstGiftCurrentTime = "false";
-		}
-
-		if (CharGiftCurrentTime == null)
-		{
-			CharGiftCurrentTime = "false";
-		}
-	}
-
-	static int[] Fit(int[] values, int length)
-	{
-		if (values != null && values.Length >= length)
-		{
-			return values;
-		}
-
-		int[] fitted = new int[length];
-
-		if (values != null)
-		{
-			Array.Copy(values, fitted, values.Length);
-		}
-
-		return fitted;
 	}
 }
