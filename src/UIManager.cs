@@ -1004,6 +1004,15 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
+    /// More Games Button Clicked.
+    /// </summary>
+    public void Menu_MoreGamesBtn_Click ()
+    {
+        AudioManager.Instance.buttonAudioSource.Play ();                                // Button click audio
+        MyGameConstants.MoreGamesClick ();                                              // Open more games page
+    }
+
+    /// <summary>
     /// Updating all values.
     /// </summary>
     public void UpdateAllValues ()
