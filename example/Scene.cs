@@ -49,7 +49,7 @@ public static class GameScene
 		{ "UIManager.cageCharacterNames", 10 },
 		{ "UIManager.cageCharacterPowers", 10 },
 		{ "UIManager.cageUnlockCharactersAllImages", 10 },
-		{ "UIManager.buyTexts", 6 },
+		{ "UIManager.buyTexts", 9 },
 		{ "AudioManager.characterAudioSource", 22 },
 		{ "GamePlayManagerScript.deadTexts", 20 },
 		{ "GamePlayManagerScript.goldEffects", 4 },
