@@ -52,20 +52,11 @@ namespace UnityEngine
             if (m == null) { Debug.LogError("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called."); return; }
             PlayerLoop.AddInvoke(this, methodName, m, Math.Max(0f, time), Math.Max(0f, repeatRate));
         }
-        public void CancelInvoke() => PlayerLoop.CancelInvokes(this, null);
         public void CancelInvoke(string methodName) => PlayerLoop.CancelInvokes(this, methodName ?? "");
-        public bool IsInvoking() => PlayerLoop.IsInvoking(this, null);
         public bool IsInvoking(string methodName) => PlayerLoop.IsInvoking(this, methodName ?? "");
 
         // Coroutines: stopped when the object is deactivated or the component destroyed.
         public Coroutine StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
-        public Coroutine StartCoroutine(string methodName, object value = null)
-        {
-            var m = value == null ? Messages.Find(GetType(), methodName, 0) ?? Messages.Find(GetType(), methodName, 1) : Messages.Find(GetType(), methodName, 1);
-            if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            object r = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            return r is IEnumerator e ? StartCoroutine(e, methodName) : null;
-        }
         Coroutine StartCoroutine(IEnumerator routine, string methodName)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
@@ -80,42 +71,10 @@ namespace UnityEngine
             PlayerLoop.Step(co);
             return co;
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in PlayerLoop.coroutines) if (c.owner == this && c.root == routine) c.done = true; }
-        public void StopCoroutine(string methodName) => PlayerLoop.StopCoroutines(this, methodName);
-        public void StopAllCoroutines() => PlayerLoop.StopCoroutines(this, null);
     }
 
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double until;
-        public WaitForSecondsRealtime(float time) { until = Time.unscaled + time; }
-        public override bool keepWaiting => Time.unscaled + 1e-5 < until;
-    }
 
     /// <summary>A running coroutine: its stack of nested enumerators and what it waits for.</summary>
     public sealed class Coroutine : YieldInstruction
@@ -130,7 +89,7 @@ namespace UnityEngine
         internal bool done;
     }
 
-    /// <summary>Finds and calls script methods by name (lifecycle messages, Invoke, SendMessage).</summary>
+    /// <summary>Finds and calls script methods by name (lifecycle messages, Invoke).</summary>
     static class Messages
     {
         static readonly Dictionary<(Type, string, int), MethodInfo> cache = new Dictionary<(Type, string, int), MethodInfo>();
@@ -152,15 +111,6 @@ namespace UnityEngine
         {
             var m = Find(mb.GetType(), name, 0);
             if (m != null) Run(mb, m, null);
-        }
-
-        internal static bool Send(MonoBehaviour mb, string name, object arg)
-        {
-            var m = Find(mb.GetType(), name, 1);
-            if (m != null && (arg == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(arg))) { Run(mb, m, new[] { arg }); return true; }
-            m = Find(mb.GetType(), name, 0);
-            if (m != null) { Run(mb, m, null); return true; }
-            return false;
         }
 
         /// <summary>Calls the method; an exception is logged and swallowed as Unity does. An IEnumerator result starts a coroutine.</summary>

@@ -98,7 +98,6 @@ namespace UnityEngine
             Input.Clear();
             Physics.pointerTarget = null;
             PlayerPrefs.Unload();
-            Application.quitRequested = false;
             Handheld.vibrations = 0;
             AudioListener.pause = false;
             AudioListener.volume = 1f;
@@ -350,17 +349,9 @@ namespace UnityEngine
         internal static float dt = PlayerLoop.FrameTime;
         internal static bool inFixed;
 
-        /// <summary>Game time in seconds at the start of this frame.</summary>
-        public static float time => (float)now;
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
         public static float fixedDeltaTime { get; set; } = PlayerLoop.FrameTime;
         public static float timeScale { get; set; } = 1f;
-        public static float unscaledDeltaTime => PlayerLoop.FrameTime;
-        public static float unscaledTime => (float)unscaled;
-        public static float realtimeSinceStartup => (float)unscaled;
-        public static float timeSinceLevelLoad => (float)now;
-        public static float fixedTime => (float)now;
-        public static float smoothDeltaTime => deltaTime;
         public static int frameCount { get; internal set; }
 
         internal static void ResetClock()
@@ -370,39 +361,21 @@ namespace UnityEngine
         }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-
     public static class Debug
     {
-        public static bool isDebugBuild => true;
         public static void Log(object message) => Console.WriteLine(message ?? "Null");
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + (message ?? "Null"));
-        public static void LogWarning(object message, Object context) => LogWarning(message);
-        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + (message ?? "Null"));
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         /// <summary>One line: the exception type, its message and where it was thrown.</summary>
         public static void LogException(Exception exception)
         {
             string at = exception.StackTrace?.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Length > 0) ?? "";
             Console.Error.WriteLine(exception.GetType().Name + ": " + exception.Message + (at.Length > 0 ? " (" + at + ")" : ""));
         }
-        public static void LogException(Exception exception, Object context) => LogException(exception);
-        public static void Assert(bool condition) { if (!condition) Console.Error.WriteLine("Assertion failed"); }
-        public static void Assert(bool condition, object message) { if (!condition) Console.Error.WriteLine("Assertion failed: " + message); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f) { }
-        public static void Break() { }
     }
 
     public class UnityException : Exception
     {
-        public UnityException() { }
         public UnityException(string message) : base(message) { }
     }
 }
