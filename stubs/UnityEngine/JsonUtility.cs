@@ -27,7 +27,7 @@ namespace UnityEngine
             FromJsonOverwrite(json, obj);
             return obj;
         }
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
+        static void FromJsonOverwrite(string json, object objectToOverwrite)
         {
             JsonDocument doc;
             try { doc = JsonDocument.Parse(json); }
