@@ -77,7 +77,7 @@ public class MenuTests : GameTest
 	public void ALanguageChoiceChangesTheObserversTextsAndTheMenuCodeAndSurvivesARestart ()
 	{
 		ToMenu ();
-		Text play () => GameScene.Loading.menuPage.GetComponentInChildren<UITextObserver> ().textHolder;
+		Text play () => GameScene.Loading.menuPage.GetComponentsInChildren<UITextObserver> () [0].textHolder;
 		Text code () => GameScene.Loading.menuPage.GetComponent<MenuPageAnimationScript> ().menuLanguageCodeText;
 		Assert.Equal ("Tap to play", play ().text);
 
@@ -89,7 +89,7 @@ public class MenuTests : GameTest
 		Assert.Equal ("Toca para jugar", play ().text);
 		Assert.Equal ("ES", code ().text);
 		Run ("click UIManager.Menu_SettingsBtn_Click");
-		Assert.Equal ("Ajustes", GameScene.Loading.settingsPage.GetComponentInChildren<UITextObserver> ().textHolder.text);
+		Assert.Equal ("Ajustes", GameScene.Loading.settingsPage.GetComponentsInChildren<UITextObserver> () [0].textHolder.text);
 	}
 
 	[Fact]
