@@ -76,7 +76,7 @@ public static class Commands
 		}
 	}
 
-	/// <summary>Prints what the screen shows: pages, totals, the run, the status, toast and language.</summary>
+	/// <summary>Prints what the screen shows: pages, totals, the run, the versus match, the status, toast and language.</summary>
 	public static void Show ()
 	{
 		string pages = string.Join (", ", typeof (LoadingDataScript).GetFields ()
@@ -86,6 +86,10 @@ public static class Commands
 		Console.WriteLine ("pages: " + pages);
 		Console.WriteLine ("gold " + data.TotalGold + ", keys " + data.TotalKeys + ", shields " + data.TotalShields + ", hints " + data.TotalHints);
 		Console.WriteLine ("run: steps " + MyGameConstants.currentSteps + ", gold " + MyGameConstants.currentGoldEarned);
+		VersusModeEntryPopupScript entry = GameScene.Loading.versusModeEntryPage.GetComponent<VersusModeEntryPopupScript> ();
+		if (MyGameConstants.inVersusMode || entry.gameObject.activeInHierarchy)
+			Console.WriteLine ("versus: bet " + entry.betAmountText.text + ", reward " + entry.rewardAmountText.text + (!MyGameConstants.inVersusMode ? ""
+				: ", steps you " + UIManager.Instance.youStepsText.text + ", computer " + UIManager.Instance.cpuStepsText.text));
 		Console.WriteLine ("status: " + GamePlayManagerScript.Instance.gameStatus);
 		Console.WriteLine ("toast: " + UIManager.Instance.CustomToastText.text);
 		string[] codes = (string[])typeof (MenuPageAnimationScript).GetField ("languageCodes", BindingFlags.NonPublic | BindingFlags.Instance)
