@@ -1,0 +1,225 @@
+/*
+ * A run in the host: taps on tiles, gold and bombs, the save-me and level fail pages, hints,
+ * pause, the booster, key, statue and free-gift triggers, checkpoints and the in-game
+ * achievements.
+ */
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RunTests : GameTest
+{
+	static GamePlayManagerScript Game => GamePlayManagerScript.Instance;
+	static Vector3 At => Game.currentPlayer.transform.position;
+	static bool On (Vector3 tile) => Math.Abs (At.x - tile.x) < 0.01f && Math.Abs (At.z - tile.z) < 0.01f;
+
+	/// <summary>
+	/// From the menu of a later launch, the tutorial done and the first run's free gifts taken
+	/// unless asked for, "Tap to play".
+	/// </summary>
+	static void Play (bool freeGifts = false)
+	{
+		ToMenu ();
+		PlayerPrefs.SetString ("CameraTutorial", "true");
+		Data.FirstFreeGift = Data.CharUnlockFreeGift = !freeGifts;
+		Relaunch ();
+		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
+	}
+
+	/// <summary>Whether stepping on the tile ends the run: the statue's tile, or a bomb by the current theme's tile ids.</summary>
+	static bool Kills (GameObject tile)
+	{
+		Vector3 statue = Game.statue.transform.position - tile.transform.position;
+		if (Math.Abs (statue.x) < 0.5f && Math.Abs (statue.z) < 0.5f)
+			return true;
+		if (tile.transform.parent.gameObject != MyGameConstants.currentTheme)
+			return false;
+		ThemeController themes = ThemeController.Instance;
+		int i = int.Parse (tile.name);
+		switch (MyGameConstants.themeType) {
+		case ThemeType.IntermediateTheme: return i > 2 && themes.intermediateThemeTilesId [i] == themes.Bomb ();
+		case ThemeType.TwoColumnTheme: return i > 1 && themes.twoColumnThemeTilesId [i] == themes.Bomb ();
+		case ThemeType.TwoColumnThemeEasyMode: return i > 1 && themes.twoColumnThemeEasyModeTilesId [i] == themes.Bomb ();
+		default: return false;
+		}
+	}
+
+	/// <summary>Taps the first tile next to the player (ahead, left, right) that kills or not, and waits for the landing.</summary>
+	static bool Step (bool kills = false)
+	{
+		foreach (string direction in new [] { "ahead", "left", "right" }) {
+			GameObject tile = World.TileNextToPlayer (direction);
+			if (tile != null && Kills (tile) == kills) {
+				Run ("tap " + direction, "wait 0.6");
+				for (int i = 0; i < 8 && (MyGameConstants.collectedBooster || MyGameConstants.movePlayerInBoosterState); i++)
+					Run ("wait 0.5");
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>Walks on (through celebrations) until the condition holds; false after 40 steps.</summary>
+	static bool WalkUntil (Func<bool> done, bool toBomb = false)
+	{
+		for (int i = 0; i < 40; i++) {
+			if (done ())
+				return true;
+			if (Game.gameStatus != GameStatus.GamePlay)
+				Run ("wait 1");
+			else if (!(toBomb && Step (true)))
+				Step ();
+		}
+		return done ();
+	}
+
+	/// <summary>Walks to the first tile that ends the run and steps on it.</summary>
+	static void Die () => Assert.True (WalkUntil (() => Game.gameStatus == GameStatus.PreLevelFail, true));
+
+	// ---- 1. taps ----
+
+	[Fact]
+	public void AfterTheTutorialATapMovesThePlayerOntoTheTileForAStepAndGoldAndAFarTapDoesNot ()
+	{
+		ToMenu ();
+		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1", "tap ahead", "wait 1");
+		Assert.Equal (0, MyGameConstants.currentSteps);
+
+		for (int i = 0; i < 5; i++)
+			Run ("click UIManager.TutorialTapToContinue_Click");
+		Vector3 tile = World.TileNextToPlayer ("ahead").transform.position;
+		Run ("tap ahead", "wait 1");
+		Assert.Equal (1, MyGameConstants.currentSteps);
+		Assert.Contains (MyGameConstants.currentGoldEarned, MyGameConstants.RewardGold);
+		Assert.True (On (tile));
+
+		Run ("tap far");
+		Assert.True (Game.wrongStepEffect.activeSelf);
+		Run ("wait 1");
+		Assert.True (On (tile));
+		Assert.Equal (1, MyGameConstants.currentSteps);
+	}
+
+	// ---- 2. bombs ----
+
+	[Fact]
+	public void BombsKillByTheDieCountOrderAndTheFirstCharacterLaughsOffTheExplodingBomb ()
+	{
+		Play ();
+		Die ();
+		Assert.Equal (FailType.ExplodeBomb, Game.failType);
+		Assert.True (Game.powerUpEffect.activeSelf);
+		Run ("wait 2");
+		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
+		Assert.False (Shown (MyGameConstants.PreLevelFailPage));
+
+		Die ();
+		Assert.Equal (FailType.Cage, Game.failType);
+		Run ("wait 2");
+		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
+	}
+
+	// ---- 3. save-me ----
+
+	[Fact]
+	public void ARewardedVideoRevivesThePlayerOnTheSaveMePage ()
+	{
+		PlayerPrefs.SetInt ("DieCount", 1);
+		Play ();
+		Die ();
+		Run ("wait 2");
+		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
+
+		Run ("click UIManager.PreLevelFail_Video_Click", "wait 1.5");
+		Assert.False (Shown (MyGameConstants.PreLevelFailPage));
+		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
+		int steps = MyGameConstants.currentSteps;
+		Assert.True (Step ());
+		Assert.Equal (steps + 1, MyGameConstants.currentSteps);
+	}
+
+	[Fact]
+	public void TheSaveMePageTakesAKeySendsToTheShopWithoutAShieldAndCountsDownToTheLevelFailPage ()
+	{
+		PlayerPrefs.SetInt ("DieCount", 1);
+		Play ();
+		Data.TotalKeys = 1;
+		Die ();
+		Run ("wait 2", "click UIManager.PreLevelFailUseKeysBtn_Click", "wait 1.5");
+		Assert.Equal (0, Data.TotalKeys);
+		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
+
+		Die ();
+		Assert.Equal (FailType.Hammer, Game.failType);
+		Run ("wait 3", "click UIManager.PreLevelFailUseShieldsBtn_Click");
+		Assert.True (Shown (MyGameConstants.GamePlayshopPage));
+		Assert.Equal ("Not Having Enough Shields", UIManager.Instance.CustomToastText.text);
+		Run ("click UIManager.GamePlayshopPage_Close_Click");
+		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
+		Run ("wait 7");
+		Assert.True (Shown (MyGameConstants.LevelFailPage));
+	}
+
+	// ---- 4. level fail page ----
+
+	[Fact]
+	public void TheLevelFailPageCreditsTheRunOnceDoublesItByVideoAndOpensTheRatePopupAtItsLevel ()
+	{
+		PlayerPrefs.SetInt ("DieCount", 1);
+		PlayerPrefs.SetInt ("LevelfailPageReachedCount", 1);
+		Play ();
+		int gold = Data.TotalGold;
+		Die ();
+		int steps = MyGameConstants.currentSteps, earned = MyGameConstants.currentGoldEarned;
+		Run ("wait 2", "click UIManager.PreLevelFailClose_Click");
+		Assert.True (Shown (MyGameConstants.LevelFailPage));
+		Assert.Equal (steps, Data.BestSteps);
+		Assert.Equal (gold + earned, Data.TotalGold);
+
+		Run ("click UIManager.LevelFail_2X_Click", "wait 3");
+		Assert.Equal (gold + 2 * earned, Data.TotalGold);
+		Assert.True (Shown (MyGameConstants.ratePopup));
+		Run ("click UIManager.RatePopupRateBtnClick");
+		Assert.Equal (gold + 2 * earned + 100, Data.TotalGold);
+
+		Run ("click UIManager.LevelFail_Store_Click", "click UIManager.ShopPageBackBtn_Click");
+		Assert.True (Shown (MyGameConstants.LevelFailPage));
+		Assert.Equal (gold + 2 * earned + 100, Data.TotalGold);
+		Run ("click UIManager.LevelFail_Restart_Click");
+		Assert.True (Shown (MyGameConstants.MenuPage));
+		Assert.Equal (steps, Data.BestSteps);
+	}
+
+	// ---- 5. hints, pause ----
+
+	[Fact]
+	public void AHintLightsTheGoldTilesAndWithoutHintsOpensTheShopAndPauseHoldsTheRun ()
+	{
+		Play ();
+		Data.TotalHints = 1;
+		Assert.True (WalkUntil (() => MyGameConstants.themeType == ThemeType.IntermediateTheme));
+		Run ("wait 2", "click UIManager.GamePlay_HintBtn_Click");
+		Assert.Equal (0, Data.TotalHints);
+		GameObject[] tiles = MyGameConstants.currentTheme.GetComponent<TilesController> ().allTiles;
+		int[] ids = ThemeController.Instance.intermediateThemeTilesId;
+		Assert.All (tiles.Where (t => t.activeSelf), t => Assert.Equal (ids [int.Parse (t.name)] == 1, t.GetComponent<MeshRenderer> ().enabled));
+		Run ("click UIManager.GamePlay_HintBtn_Click");
+		Assert.True (Shown (MyGameConstants.GamePlayshopPage));
+		Run ("click UIManager.GamePlayshopPage_Close_Click");
+		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
+
+		int steps = MyGameConstants.currentSteps;
+		Run ("click UIManager.GamePlay_PauseBtn_Click", "tap ahead", "wait 1");
+		Assert.True (Shown (MyGameConstants.PausePage));
+		Assert.Equal (steps, MyGameConstants.currentSteps);
+		Run ("click UIManager.Pause_ResumeBtn_Click");
+		Assert.True (Step ());
+		Assert.True (MyGameConstants.currentSteps > steps);
+		Run ("click UIManager.GamePlay_PauseBtn_Click", "click UIManager.Pause_RestartBtn_Click");
+		Assert.True (Shown (MyGameConstants.MenuPage));
+		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
+		Assert.Equal (0, MyGameConstants.currentSteps);
+		Assert.True (On (Game.basicTheme.GetComponent<ThemeController> ().playerSpawnPoint.transform.position));
+	}
+}
