@@ -18,11 +18,13 @@ public class RunTests : GameTest
 	/// From the menu of a later launch, the tutorial done and the first run's free gifts taken
 	/// unless asked for, "Tap to play".
 	/// </summary>
-	static void Play (bool freeGifts = false)
+	static void Play (Action setUp = null)
 	{
+		UnityEngine.Random.InitState (7);
 		ToMenu ();
 		PlayerPrefs.SetString ("CameraTutorial", "true");
-		Data.FirstFreeGift = Data.CharUnlockFreeGift = !freeGifts;
+		Data.FirstFreeGift = Data.CharUnlockFreeGift = true;
+		setUp?.Invoke ();
 		Relaunch ();
 		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
 	}
@@ -30,8 +32,7 @@ public class RunTests : GameTest
 	/// <summary>Whether stepping on the tile ends the run: the statue's tile, or a bomb by the current theme's tile ids.</summary>
 	static bool Kills (GameObject tile)
 	{
-		Vector3 statue = Game.statue.transform.position - tile.transform.position;
-		if (Math.Abs (statue.x) < 0.5f && Math.Abs (statue.z) < 0.5f)
+		if (UnderStatue (tile))
 			return true;
 		if (tile.transform.parent.gameObject != MyGameConstants.currentTheme)
 			return false;
@@ -45,10 +46,13 @@ public class RunTests : GameTest
 		}
 	}
 
-	/// <summary>Taps the first tile next to the player (ahead, left, right) that kills or not, and waits for the landing.</summary>
-	static bool Step (bool kills = false)
+	/// <summary>
+	/// Taps a tile next to the player that kills or not, the nearest to a point if given, else the
+	/// farthest from the statue (beside it a bomb can close the row), and waits for the landing.
+	/// </summary>
+	static bool Step (bool kills = false, Vector3? toward = null)
 	{
-		foreach (string direction in new [] { "ahead", "left", "right" }) {
+		foreach (string direction in new [] { "ahead", "left", "right" }.OrderBy (d => toward == null ? -Distance (World.TileNextToPlayer (d), Game.statue.transform.position) : Distance (World.TileNextToPlayer (d), toward.Value))) {
 			GameObject tile = World.TileNextToPlayer (direction);
 			if (tile != null && Kills (tile) == kills) {
 				Run ("tap " + direction, "wait 0.6");
@@ -60,8 +64,10 @@ public class RunTests : GameTest
 		return false;
 	}
 
-	/// <summary>Walks on (through celebrations) until the condition holds; false after 40 steps.</summary>
-	static bool WalkUntil (Func<bool> done, bool toBomb = false)
+	static float Distance (GameObject tile, Vector3 point) => tile == null ? float.MaxValue : Vector3.Distance (tile.transform.position, point);
+
+	/// <summary>Walks on (through celebrations), toward a point if given, until the condition holds; false after 40 steps.</summary>
+	static bool WalkUntil (Func<bool> done, bool toBomb = false, Vector3? toward = null)
 	{
 		for (int i = 0; i < 40; i++) {
 			if (done ())
@@ -69,10 +75,22 @@ public class RunTests : GameTest
 			if (Game.gameStatus != GameStatus.GamePlay)
 				Run ("wait 1");
 			else if (!(toBomb && Step (true)))
-				Step ();
+				Step (false, toward);
 		}
 		return done ();
 	}
+
+	static bool UnderStatue (GameObject tile)
+	{
+		Vector3 statue = Game.statue.transform.position - tile.transform.position;
+		return Math.Abs (statue.x) < 0.5f && Math.Abs (statue.z) < 0.5f;
+	}
+
+	/// <summary>The direction of the statue's tile from the player, or null when it is not next to the player.</summary>
+	static string StatueDirection () => new [] { "ahead", "left", "right" }.FirstOrDefault (d => {
+		GameObject tile = World.TileNextToPlayer (d);
+		return tile != null && UnderStatue (tile);
+	});
 
 	/// <summary>Walks to the first tile that ends the run and steps on it.</summary>
 	static void Die () => Assert.True (WalkUntil (() => Game.gameStatus == GameStatus.PreLevelFail, true));
@@ -221,5 +239,83 @@ public class RunTests : GameTest
 		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
 		Assert.Equal (0, MyGameConstants.currentSteps);
 		Assert.True (On (Game.basicTheme.GetComponent<ThemeController> ().playerSpawnPoint.transform.position));
+	}
+
+	// ---- 6. free gifts, booster, key, statue ----
+
+	[Fact]
+	public void TheFreeGiftsOpenTimedPopupsTheBoosterFliesOnOverTheKeyAndTheStatuePushesThePlayerOff ()
+	{
+		Play (() => {
+			Data.FirstFreeGift = Data.CharUnlockFreeGift = false;
+			Data.GamePlayCount = 5;
+		});
+		Assert.True (Game.booster.activeSelf && Game.key.activeSelf);
+		Assert.True (WalkUntil (() => MyGameConstants.freeGiftState, false, Game.booster.transform.position));
+		Run ("wait 1");
+		Assert.True (Shown (MyGameConstants.FirstFreeGiftPopup));
+		Assert.StartsWith ("23:59:", UIManager.Instance.firstFreeGiftTimerText.text);
+		Run ("click UIManager.FirstFreeGiftCloseBtn_Click", "wait 1", "tap ahead", "wait 1");
+		Assert.True (Shown (MyGameConstants.CharUnlockFreeGiftPopup));
+		Assert.StartsWith ("05:59:", UIManager.Instance.charUnlockFreeGiftTimerText.text);
+		Run ("click UIManager.CharUnlockGiftClaimBtn_Click", "wait 1");
+		Assert.Equal (0, Data.CharacterStatus [3]);
+		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
+
+		float booster = Game.booster.transform.position.x;
+		Run ("tap ahead", "wait 6");
+		Assert.Contains ((float)Math.Round (At.x - booster, 1), new [] { 2.4f, 3.4f, 5.6f });
+		Assert.Equal (1, Data.TotalKeys);
+
+		Assert.True (WalkUntil (() => StatueDirection () != null, false, Game.statue.transform.position));
+		Run ("tap " + StatueDirection (), "wait 3");
+		Assert.Equal (FailType.Statue, Game.failType);
+		Assert.True (Game.playerChar.transform.position.y < -10f);
+		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
+	}
+
+	// ---- 7. checkpoints ----
+
+	[Fact]
+	public void TheFirstCageFreesACharacterToPlayAsTheCheckpointIsKeptAndAResetStartsOverToItsGiftBox ()
+	{
+		Play ();
+		Assert.True (WalkUntil (() => Shown (MyGameConstants.GamePlayUnlockingCharacterPage)));
+		Assert.Equal (1, Data.CheckPointsCrossed);
+		Assert.Equal (1, Data.GamePlayCharacterUnlockStatus [0]);
+		Run ("click UIManager.CharacterPage_YesBtn_Click", "wait 1");
+		Assert.Equal (MyGameConstants.TotalCharacters, MyGameConstants.currentPlayerIndex);
+		Assert.StartsWith ("Character_12", Game.currentPlayer.name);
+
+		Relaunch ();
+		Assert.Equal (1, Data.CheckPointsCrossed);
+		Run ("click UIManager.Menu_SettingsBtn_Click", "click UIManager.Settings_ResetCheckPoints_Click", "click UIManager.ResetCheckPoint_Yes_Click", "wait 1");
+		Assert.Equal (0, Data.CheckPointsCrossed);
+		Run ("click UIManager.Settings_BackBtn_Click", "click UIManager.Menu_TapToPlay_Click", "wait 1");
+		Assert.True (On (Game.basicTheme.GetComponent<ThemeController> ().playerSpawnPoint.transform.position));
+		int gold = Data.TotalGold;
+		Assert.True (WalkUntil (() => Shown (MyGameConstants.GamePlayGiftBoxPage)));
+		Run ("click UIManager.GiftPage_YesBtn_Click");
+		Assert.Equal (gold + 250, Data.TotalGold);
+	}
+
+	// ---- 8. in-game achievements, level fill ----
+
+	[Fact]
+	public void FiveStepsEarnTheFirstInGameAchievementAndALevelAndTheLevelFailPageReportsIt ()
+	{
+		PlayerPrefs.SetInt ("DieCount", 1);
+		Play ();
+		int level = Data.CurrentLevel;
+		for (int i = 0; i < 5; i++)
+			Step ();
+		Assert.Equal (GameStatus.Celebrataion, Game.gameStatus);
+		Assert.Equal (1, Data.AchievementStatus [0]);
+		Assert.True (MyGameConstants.currentGoldEarned >= 250 + 5 * MyGameConstants.RewardGold.Min ());
+		Assert.Equal (level + 1, Data.CurrentLevel);
+
+		Die ();
+		Run ("wait 2", "click UIManager.PreLevelFailClose_Click");
+		Assert.Equal (100, GooglePlayGamesHandler.Instance.AchievementProgress ["YOUR_ACHIEVEMENT_ID_STEPS_5"]);
 	}
 }
