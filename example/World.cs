@@ -392,7 +392,8 @@ public static class World
 	// ---- the finger ----
 
 	/// <summary>
-	/// Taps the tile next to the player: "ahead" one row on in the walking direction, "left" or
+	/// Taps the tile next to the player: "ahead" the nearest row on in the walking direction (a
+	/// booster's flight of 3.4 or 5.6 ends short of a row of tiles 1.2 apart), "left" or
 	/// "right" the neighbouring lane on that side (one row on, or beside the player where the row
 	/// goes no further), "far" two rows ahead (out of reach). False for another word.
 	/// </summary>
@@ -431,7 +432,7 @@ public static class World
 			if (Math.Abs (d.y) > 1f)
 				continue;
 			switch (direction) {
-			case "ahead": if (f <= 0.5f || f >= 1.5f || Math.Abs (l) >= 0.6f) continue; score = f; break;
+			case "ahead": if (f <= 0.1f || f >= 1.5f || Math.Abs (l) >= 0.6f) continue; score = f; break;
 			case "far": if (f < 1.5f || f >= 3f || Math.Abs (l) >= 0.6f) continue; score = f; break;
 			case "left": if (l < 0.6f || l >= 1.5f || f <= -0.5f || f >= 1.5f) continue; score = -f; break;
 			case "right": if (-l < 0.6f || -l >= 1.5f || f <= -0.5f || f >= 1.5f) continue; score = -f; break;
