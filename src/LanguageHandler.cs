@@ -32,16 +32,7 @@ public class LanguageHandler : MonoBehaviour
 	void Awake()
 	{
 		Instance = this;
-		LoadLanguages();
-
-		int savedIndex = 0;
-
-		if (PlayerPrefs.HasKey(MyGameConstants.LANGUAGE_INDEX))
-		{
-			savedIndex = PlayerPrefs.GetInt(MyGameConstants.LANGUAGE_INDEX);
-		}
-
-		currentLanguageIndex = (savedIndex >= 0 && savedIndex < languages.Count) ? savedIndex : 0;
+		currentLanguageIndex = PlayerPrefs.GetInt(MyGameConstants.LANGUAGE_INDEX, 0);
 	}
 
 	void Start()

@@ -3162,7 +3162,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void SharePopupShareBtnClick ()
     {
-        if (PluginManager.Instance)     // If present
+        if (CaltaVoLibHandler_CaltaVo.Instance)                  // If Present
         {
             CaltaVoLibHandler_CaltaVo.Instance.NativeSharing (NativeShare.FACEBOOK);            // Native sharing
         }
