@@ -2,9 +2,10 @@
  * Builds the game-over page each time it is enabled. It resets and replays the pop-in animations,
  * shows one of two share buttons with a matching glow, and compares this run's steps with the
  * saved best. A new best is saved and celebrated after 1.35 seconds; otherwise a random header
- * text pops in after the same delay. It then adds the run's gold to the total, reports the steps
- * to the leaderboard when signed in, runs the achievement check and unlocks reward cards. The
- * static MyGameConstants run values must hold this run's results when the page is enabled.
+ * text pops in after the same delay. It then shows the run's gold (UIManager.ShowLevelFailPage has
+ * added it to the total), reports the steps to the leaderboard when signed in, runs the achievement
+ * check and unlocks reward cards. The static MyGameConstants run values must hold this run's
+ * results when the page is enabled.
  */
 using UnityEngine;
 using UnityEngine.UI;

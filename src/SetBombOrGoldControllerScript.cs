@@ -39,7 +39,7 @@ public class SetBombOrGoldControllerScript : MonoBehaviour {
 			//================================================ Setting And validating the required texts to be shown
 			if (MyGameConstants.themeType == ThemeType.BasicTheme) {
 				
-				// Solid themes keep the hint button visible at full scale but not interactable,
+				// Basic themes keep the hint button visible at full scale but not interactable,
 				// and hide its glow.
 				UIManager.Instance.gamePlayHintBtn.interactable=false;	
 				UIManager.Instance.gamePlayHintBtnImage.interactable=false;
