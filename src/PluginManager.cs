@@ -98,7 +98,7 @@ public class PluginManager : MonoBehaviour
 	{
 		if (InappPurchaseHandler.Instance)
 		{
-			InappPurchaseHandler.Instance.BuyProduct(productIndex, priceType == InAppPriceType.Subscription, null);
+			InappPurchaseHandler.Instance.BuyProduct(productIndex, priceType == InAppPriceType.Subscription);
 		}
 	}
 

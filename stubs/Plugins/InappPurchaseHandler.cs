@@ -2,7 +2,6 @@
  * Stands in for the in-app billing service. Every purchase is answered unpaid and nothing is
  * granted; there is no price catalogue, so no price is known.
  */
-using System;
 using UnityEngine;
 
 public class InappPurchaseHandler : MonoBehaviour
@@ -14,12 +13,10 @@ public class InappPurchaseHandler : MonoBehaviour
         Instance = this;
     }
 
-    /// <summary>Answers the purchase unpaid: the callback receives false.</summary>
-    public void BuyProduct(int productIndex, bool subscription, Action<bool> onResult)
+    /// <summary>Answers the purchase unpaid.</summary>
+    public void BuyProduct(int productIndex, bool subscription)
     {
         Debug.Log("Billing: " + (subscription ? "subscription " : "product ") + productIndex + " not paid, nothing granted");
-        if (onResult != null)
-            onResult(false);
     }
 
     /// <summary>No price catalogue: always null.</summary>
