@@ -15,14 +15,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType
-    {
-        linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic,
-        easeInQuart, easeOutQuart, easeInOutQuart, easeInQuint, easeOutQuint, easeInOutQuint,
-        easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo,
-        easeInCirc, easeOutCirc, easeInOutCirc, spring, easeInBounce, easeOutBounce, easeInOutBounce,
-        easeInBack, easeOutBack, easeInOutBack, easeInElastic, easeOutElastic, easeInOutElastic, punch
-    }
+    public enum EaseType { linear, easeOutExpo, easeInBounce, easeOutBounce, easeInBack, easeOutBack, easeInOutBack, punch }
 
     public enum LoopType { none, loop, pingPong }
 
@@ -56,63 +49,32 @@ public class iTween : MonoBehaviour
     public static void PunchScale(GameObject target, Hashtable args) { Launch(target, args, Kind.Punch, false); }
     public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, Kind.ShakePosition, false); }
     public static void ShakeRotation(GameObject target, Hashtable args) { Launch(target, args, Kind.ShakeRotation, false); }
-    /// <summary>Tweens "from" to "to" (float, Vector3 or Color) and sends each value with "onupdate".</summary>
+    /// <summary>Tweens the number "from" to "to" and sends each value with "onupdate".</summary>
     public static void ValueTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Value, false); }
 
-    /// <summary>Stops every tween (on active objects, as Unity finds objects). Punch and shake tweens put their object back at rest; others leave it where it is.</summary>
-    public static void Stop() { StopWhere(null, null); }
-    public static void Stop(GameObject target) { if (target != null) StopWhere(target, null); }
-    /// <summary>type: "move", "rotate", "scale", "punch", "shake" or "value".</summary>
-    public static void Stop(GameObject target, string type) { if (target != null) StopWhere(target, type); }
+    /// <summary>Stops the object's tweens. Punch and shake tweens put their object back at rest; others leave it where it is.</summary>
+    public static void Stop(GameObject target)
+    {
+        if (target != null)
+            foreach (iTween t in target.GetComponents<iTween>())
+                t.Dispose(true);
+    }
 
-    /// <summary>Eased progress (0 to 1, overshooting for back, elastic and spring) at time fraction t.</summary>
+    /// <summary>Eased progress (0 to 1, overshooting for back) at time fraction t.</summary>
     public static float Ease(EaseType type, float t)
     {
-        const float s = 1.70158f, s2 = s * 1.525f, pi = (float)Math.PI;
+        const float s = 1.70158f, s2 = s * 1.525f;
         float u = t - 1f;
         switch (type)
         {
-            case EaseType.easeInQuad: return t * t;
-            case EaseType.easeOutQuad: return t * (2f - t);
-            case EaseType.easeInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * u * u;
-            case EaseType.easeInCubic: return t * t * t;
-            case EaseType.easeOutCubic: return u * u * u + 1f;
-            case EaseType.easeInOutCubic: return t < 0.5f ? 4f * t * t * t : 4f * u * u * u + 1f;
-            case EaseType.easeInQuart: return t * t * t * t;
-            case EaseType.easeOutQuart: return 1f - u * u * u * u;
-            case EaseType.easeInOutQuart: return t < 0.5f ? 8f * t * t * t * t : 1f - 8f * u * u * u * u;
-            case EaseType.easeInQuint: return t * t * t * t * t;
-            case EaseType.easeOutQuint: return u * u * u * u * u + 1f;
-            case EaseType.easeInOutQuint: return t < 0.5f ? 16f * t * t * t * t * t : 16f * u * u * u * u * u + 1f;
-            case EaseType.easeInSine: return 1f - (float)Math.Cos(t * pi / 2f);
-            case EaseType.easeOutSine: return (float)Math.Sin(t * pi / 2f);
-            case EaseType.easeInOutSine: return (1f - (float)Math.Cos(pi * t)) / 2f;
-            case EaseType.easeInExpo: return t <= 0f ? 0f : (float)Math.Pow(2, 10 * u);
             case EaseType.easeOutExpo: return t >= 1f ? 1f : 1f - (float)Math.Pow(2, -10 * t);
-            case EaseType.easeInOutExpo:
-                if (t <= 0f || t >= 1f) return t <= 0f ? 0f : 1f;
-                return t < 0.5f ? (float)Math.Pow(2, 20 * t - 10) / 2f : (2f - (float)Math.Pow(2, 10 - 20 * t)) / 2f;
-            case EaseType.easeInCirc: return 1f - (float)Math.Sqrt(Math.Max(0f, 1f - t * t));
-            case EaseType.easeOutCirc: return (float)Math.Sqrt(Math.Max(0f, 1f - u * u));
-            case EaseType.easeInOutCirc:
-                return t < 0.5f ? (1f - (float)Math.Sqrt(Math.Max(0f, 1f - 4f * t * t))) / 2f
-                                : (1f + (float)Math.Sqrt(Math.Max(0f, 1f - 4f * u * u))) / 2f;
-            case EaseType.spring: // an underdamped spring (damping ratio 0.5) that settles on 1
-                return t >= 1f ? 1f : 1f - (float)(Math.Exp(-6.0 * t) * (Math.Cos(10.392 * t) + 0.5774 * Math.Sin(10.392 * t)));
             case EaseType.easeInBounce: return 1f - Bounce(1f - t);
             case EaseType.easeOutBounce: return Bounce(t);
-            case EaseType.easeInOutBounce: return t < 0.5f ? (1f - Bounce(1f - 2f * t)) / 2f : (1f + Bounce(2f * t - 1f)) / 2f;
             case EaseType.easeInBack: return t * t * ((s + 1f) * t - s);
             case EaseType.easeOutBack: return u * u * ((s + 1f) * u + s) + 1f;
             case EaseType.easeInOutBack:
                 float d = 2f * t, e = 2f * t - 2f;
                 return t < 0.5f ? d * d * ((s2 + 1f) * d - s2) / 2f : (e * e * ((s2 + 1f) * e + s2) + 2f) / 2f;
-            case EaseType.easeInElastic: return t <= 0f || t >= 1f ? t : -(float)(Math.Pow(2, 10 * u) * Math.Sin((u - 0.075f) * 2f * pi / 0.3f));
-            case EaseType.easeOutElastic: return t <= 0f || t >= 1f ? t : (float)(Math.Pow(2, -10 * t) * Math.Sin((t - 0.075f) * 2f * pi / 0.3f)) + 1f;
-            case EaseType.easeInOutElastic:
-                if (t <= 0f || t >= 1f) return t;
-                float w = 2f * t - 1f, wave = (float)Math.Sin((w - 0.1125f) * 2f * pi / 0.45f);
-                return w < 0f ? -0.5f * (float)Math.Pow(2, 10 * w) * wave : 0.5f * (float)Math.Pow(2, -10 * w) * wave + 1f;
             case EaseType.punch: return PunchCurve(t);
             default: return t;
         }
@@ -147,8 +109,8 @@ public class iTween : MonoBehaviour
         t.args = a;
         if (a["time"] != null) t.duration = ToFloat(a["time"]);
         if (a["delay"] != null) t.delayLeft = ToFloat(a["delay"]);
-        if (a["easetype"] != null) t.ease = ToEnum(a["easetype"], t.ease);
-        if (a["looptype"] != null) t.loop = ToEnum(a["looptype"], t.loop);
+        if (a["easetype"] != null) t.ease = (EaseType)a["easetype"];
+        if (a["looptype"] != null) t.loop = (LoopType)a["looptype"];
         if (a["islocal"] != null) t.local = Convert.ToBoolean(a["islocal"], CultureInfo.InvariantCulture);
         t.goal = t.ReadGoal();
 
@@ -164,29 +126,6 @@ public class iTween : MonoBehaviour
                 }
             t.Write(Over(t.goal, rest));
             t.goal = new float?[] { rest.x, rest.y, rest.z };
-        }
-    }
-
-    static void StopWhere(GameObject target, string type)
-    {
-        foreach (iTween t in target != null ? target.GetComponents<iTween>() : FindObjectsOfType<iTween>())
-            if (type == null || string.Equals(t.TypeName, type, StringComparison.OrdinalIgnoreCase))
-                t.Dispose(true);
-    }
-
-    string TypeName
-    {
-        get
-        {
-            switch (kind)
-            {
-                case Kind.Move: return "move";
-                case Kind.Rotate: return "rotate";
-                case Kind.Scale: return "scale";
-                case Kind.Punch: return "punch";
-                case Kind.Value: return "value";
-                default: return "shake";
-            }
         }
     }
 
@@ -215,14 +154,7 @@ public class iTween : MonoBehaviour
     float?[] ReadGoal()
     {
         float?[] g = new float?[3];
-        string whole = kind == Kind.Move ? "position" : kind == Kind.Rotate ? "rotation" : kind == Kind.Scale ? "scale" : "amount";
-        object value = args[whole];
-        if (value is Transform)
-        {
-            Transform tr = (Transform)value;
-            value = kind == Kind.Move ? (local ? tr.localPosition : tr.position)
-                  : kind == Kind.Rotate ? (local ? tr.localEulerAngles : tr.eulerAngles) : tr.localScale;
-        }
+        object value = kind == Kind.Move ? args["position"] : kind == Kind.Scale ? args["scale"] : null;
         if (value is Vector3)
         {
             Vector3 v = (Vector3)value;
@@ -334,7 +266,6 @@ public class iTween : MonoBehaviour
                 Write(Lerp(start, end, Ease(ease, t)));
                 break;
         }
-        Send("onupdate", "onupdatetarget", args["onupdateparams"]);
     }
 
     static float Jitter()
@@ -350,20 +281,13 @@ public class iTween : MonoBehaviour
         else
             Write(Additive ? start : end);
         Dispose(false);
-        Send("oncomplete", "oncompletetarget", args["oncompleteparams"]);
+        Send("oncomplete", "oncompletetarget", null);
     }
 
     static object LerpValue(object a, object b, float e)
     {
         if (e == 1f)
             return b;
-        if (a is Vector3 && b is Vector3)
-            return Lerp((Vector3)a, (Vector3)b, e);
-        if (a is Color && b is Color)
-        {
-            Color x = (Color)a, y = (Color)b;
-            return new Color(x.r + (y.r - x.r) * e, x.g + (y.g - x.g) * e, x.b + (y.b - x.b) * e, x.a + (y.a - x.a) * e);
-        }
         float from = ToFloat(a);
         return from + (ToFloat(b) - from) * e;
     }
@@ -419,13 +343,5 @@ public class iTween : MonoBehaviour
     static float ToFloat(object value)
     {
         return Convert.ToSingle(value, CultureInfo.InvariantCulture);
-    }
-
-    static T ToEnum<T>(object value, T fallback) where T : struct
-    {
-        if (value is T)
-            return (T)value;
-        T parsed;
-        return Enum.TryParse(value.ToString(), true, out parsed) ? parsed : fallback;
     }
 }

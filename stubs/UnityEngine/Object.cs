@@ -38,19 +38,6 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Instantiate(original, null, true, (position, rotation));
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
-
-        public static T[] FindObjectsOfType<T>() where T : Object => Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            var found = new List<Object>();
-            foreach (var g in PlayerLoop.objects)
-                if (!g.destroyed && g.activeH)
-                {
-                    if (type.IsInstanceOfType(g)) found.Add(g);
-                    foreach (var c in g.components) if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
-                }
-            return found.ToArray();
-        }
     }
 
     public sealed class GameObject : Object
@@ -59,8 +46,6 @@ namespace UnityEngine
         internal Transform tr;
         internal bool selfActive = true, activeH;
         string tagName = "Untagged";
-        public int layer;
-        public bool isStatic;
 
         public GameObject(string name) : this(name, new Type[0]) { }
         public GameObject(string name, params Type[] components) : this(name, true)
@@ -222,7 +207,7 @@ namespace UnityEngine
 
         static GameObject Build(GameObject src, Dictionary<object, object> map, List<(Component, Component)> pairs)
         {
-            var g = new GameObject(src.name, true) { tag = src.tag, layer = src.layer, isStatic = src.isStatic };
+            var g = new GameObject(src.name, true) { tag = src.tag };
             g.selfActive = src.selfActive;
             map[src] = g;
             map[src.tr] = g.tr;
