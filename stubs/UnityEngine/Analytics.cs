@@ -18,8 +18,7 @@ namespace UnityEngine.Analytics
             Console.WriteLine("Analytics.CustomEvent: " + customEventName + data);
             return AnalyticsResult.Ok;
         }
-        public static AnalyticsResult Transaction(string productId, decimal amount, string currency) => Transaction(productId, amount, currency, null, null);
-        static AnalyticsResult Transaction(string productId, decimal amount, string currency, string receiptPurchaseData, string signature)
+        public static AnalyticsResult Transaction(string productId, decimal amount, string currency)
         {
             Console.WriteLine("Analytics.Transaction: " + productId + " " + amount.ToString(CultureInfo.InvariantCulture) + " " + currency);
             return AnalyticsResult.Ok;

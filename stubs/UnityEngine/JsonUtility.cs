@@ -11,12 +11,11 @@ namespace UnityEngine
 {
     public static class JsonUtility
     {
-        public static string ToJson(object obj) => ToJson(obj, false);
-        public static string ToJson(object obj, bool prettyPrint)
+        public static string ToJson(object obj)
         {
             if (obj == null) return "";
             var sb = new StringBuilder();
-            WriteObject(sb, obj, prettyPrint, 0);
+            WriteObject(sb, obj);
             return sb.ToString();
         }
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
@@ -53,7 +52,7 @@ namespace UnityEngine
             return t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t);
         }
 
-        static void WriteObject(StringBuilder sb, object obj, bool pretty, int depth)
+        static void WriteObject(StringBuilder sb, object obj)
         {
             sb.Append('{');
             bool first = true;
@@ -61,16 +60,13 @@ namespace UnityEngine
             {
                 if (!first) sb.Append(',');
                 first = false;
-                if (pretty) sb.Append('\n').Append(' ', (depth + 1) * 4);
                 sb.Append('"').Append(f.Name).Append("\":");
-                if (pretty) sb.Append(' ');
-                WriteValue(sb, f.GetValue(obj), f.FieldType, pretty, depth + 1);
+                WriteValue(sb, f.GetValue(obj), f.FieldType);
             }
-            if (pretty && !first) sb.Append('\n').Append(' ', depth * 4);
             sb.Append('}');
         }
 
-        static void WriteValue(StringBuilder sb, object v, Type t, bool pretty, int depth)
+        static void WriteValue(StringBuilder sb, object v, Type t)
         {
             if (t == typeof(string)) { WriteString(sb, (string)v ?? ""); return; }
             if (t == typeof(bool)) { sb.Append((bool)v ? "true" : "false"); return; }
@@ -87,15 +83,13 @@ namespace UnityEngine
                     foreach (var item in (IList)v)
                     {
                         if (i++ > 0) sb.Append(',');
-                        if (pretty) sb.Append('\n').Append(' ', (depth + 1) * 4);
-                        WriteValue(sb, item, et, pretty, depth + 1);
+                        WriteValue(sb, item, et);
                     }
-                if (pretty && i > 0) sb.Append('\n').Append(' ', depth * 4);
                 sb.Append(']');
                 return;
             }
             if (v == null) v = Activator.CreateInstance(t, true);
-            WriteObject(sb, v, pretty, depth);
+            WriteObject(sb, v);
         }
 
         static void WriteString(StringBuilder sb, string s)

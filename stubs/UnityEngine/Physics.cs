@@ -53,16 +53,12 @@ namespace UnityEngine
     {
         Vector3 o, d;
         public Ray(Vector3 origin, Vector3 direction) { o = origin; d = direction.normalized; }
-        public Vector3 origin { get => o; set => o = value; }
         public override string ToString() => "Origin: " + o + ", Dir: " + d;
     }
 
     public struct RaycastHit
     {
         internal Collider col;
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
         public Collider collider => col;
         public Transform transform => col != null ? col.transform : null;
     }
@@ -76,16 +72,14 @@ namespace UnityEngine
         /// <summary>Host-facing: the collider under the pointer, which every raycast hits; null for none.</summary>
         public static Collider pointerTarget { get; set; }
 
-        static bool Pick(Vector3 origin, out RaycastHit hit)
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
-            hit = default(RaycastHit);
+            hitInfo = default(RaycastHit);
             Collider c = pointerTarget;
             if (c == null || !c.enabled || !c.gameObject.activeInHierarchy) return false;
-            Vector3 p = c.bounds.center;
-            hit = new RaycastHit { col = c, point = p, normal = Vector3.up, distance = Vector3.Distance(origin, p) };
+            hitInfo = new RaycastHit { col = c };
             return true;
         }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Pick(ray.origin, out hitInfo);
     }
 
     public class Camera : Behaviour

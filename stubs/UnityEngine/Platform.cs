@@ -113,16 +113,14 @@ namespace UnityEngine
 
     public static class Handheld
     {
-        /// <summary>The device has no motor here: counts the calls.</summary>
-        public static void Vibrate() { vibrations++; }
-        /// <summary>Host-facing: how many times the game asked to vibrate.</summary>
-        public static int vibrations { get; internal set; }
+        /// <summary>The device has no motor here: does nothing.</summary>
+        public static void Vibrate() { }
     }
 
     // ---- inspector attributes ----
     public class PropertyAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
+    public class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

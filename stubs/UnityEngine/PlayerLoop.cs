@@ -98,9 +98,7 @@ namespace UnityEngine
             Input.Clear();
             Physics.pointerTarget = null;
             PlayerPrefs.Unload();
-            Handheld.vibrations = 0;
             AudioListener.pause = false;
-            AudioListener.volume = 1f;
             RenderSettings.ResetDefaults();
         }
 
@@ -350,14 +348,13 @@ namespace UnityEngine
         internal static bool inFixed;
 
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
-        public static float fixedDeltaTime { get; set; } = PlayerLoop.FrameTime;
-        public static float timeScale { get; set; } = 1f;
+        public static float fixedDeltaTime => PlayerLoop.FrameTime;
+        public static float timeScale => 1f;
         public static int frameCount { get; internal set; }
 
         internal static void ResetClock()
         {
             now = unscaled = 0; dt = PlayerLoop.FrameTime; inFixed = false; frameCount = 0;
-            timeScale = 1f; fixedDeltaTime = PlayerLoop.FrameTime;
         }
     }
 

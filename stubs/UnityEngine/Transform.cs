@@ -1,13 +1,12 @@
 // Part of the stand-in for the Unity engine: Transform (hierarchy, local and world pose).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { Self = 1 }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Vector3 lp, ls = Vector3.one;
         internal Quaternion lr = Quaternion.identity;
@@ -145,6 +144,5 @@ namespace UnityEngine
             list.Remove(this);
             list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
         }
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
     }
 }

@@ -58,7 +58,6 @@ namespace UnityEngine.UI
 
         int current;
         public Text captionText;
-        public Image captionImage;
         public List<OptionData> options = new List<OptionData>();
         public int value { get => current; set => Set(value); }
         void Set(int v)
@@ -70,7 +69,6 @@ namespace UnityEngine.UI
         public void RefreshShownValue()
         {
             if (captionText != null) captionText.text = current < options.Count ? options[current].text ?? "" : "";
-            if (captionImage != null) captionImage.sprite = current < options.Count ? options[current].image : null;
         }
     }
 }
