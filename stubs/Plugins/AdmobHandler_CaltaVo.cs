@@ -9,9 +9,6 @@ public class AdmobHandler_CaltaVo : MonoBehaviour
 {
     public static AdmobHandler_CaltaVo Instance;
 
-    /// <summary>Whether the mini banner is currently shown.</summary>
-    public bool IsMiniBannerShown { get; private set; }
-
     void Awake()
     {
         Instance = this;
@@ -19,13 +16,11 @@ public class AdmobHandler_CaltaVo : MonoBehaviour
 
     public void ShowMiniBannerView()
     {
-        IsMiniBannerShown = true;
         Debug.Log("Ads: mini banner shown");
     }
 
     public void HideMiniBannerView()
     {
-        IsMiniBannerShown = false;
         Debug.Log("Ads: mini banner hidden");
     }
 

@@ -23,7 +23,6 @@ public class CaltaVoLibHandler_CaltaVo : MonoBehaviour
             {
                 case NativeShare.FACEBOOK: link = share.FacebookShare; break;
                 case NativeShare.TWITTER: link = share.TwitterShare; break;
-                case NativeShare.WHATSAPP: link = share.WhatsAppShare; break;
                 default:
                     link = !string.IsNullOrEmpty(share.FacebookShare) ? share.FacebookShare
                         : !string.IsNullOrEmpty(share.WhatsAppShare) ? share.WhatsAppShare : share.TwitterShare;
