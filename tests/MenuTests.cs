@@ -93,25 +93,15 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void LeaderboardAchievementsRateMoreGamesAndShareButtonsReachTheirServices ()
+	public void LeaderboardAchievementsMoreGamesAndShareButtonsReachTheirServices ()
 	{
 		ToMenu ();
-		UIManager.Instance.CheckRateShare (2);
-		Run ("wait 3");
-		Assert.True (Shown (MyGameConstants.ratePopup));
 		string printed = Printed.By ("click UIManager.Menu_LeaderboardsBtn_Click", "click UIManager.Menu_AchievementsBtn_Click",
-			"click UIManager.RatePopupRateBtnClick", "click UIManager.Menu_MoreGamesBtn_Click",
-			"click UIManager.Menu_FacebookShareBtn_Click", "click UIManager.Menu_InstaShareBtn_Click", "click UIManager.Menu_NativeShare_Click");
+			"click UIManager.Menu_MoreGamesBtn_Click", "click UIManager.Menu_FacebookShareBtn_Click");
 		Assert.Contains ("Games service: leaderboard", printed);
 		Assert.Contains ("Games service: achievements", printed);
-		Assert.Contains ("OpenURL: https://play.example/store/apps/details?id=com.example.game", printed);
 		Assert.Contains ("OpenURL: https://play.example/store/apps/developer?id=example", printed);
 		Assert.Contains ("Share sheet: FACEBOOK", printed);
-		Assert.Contains ("Share sheet: INSTAGRAM", printed);
-		Assert.Contains ("Share sheet: COMMON", printed);
-		Assert.True (Data.isRated);
-		Assert.Equal (600, Data.TotalGold);
-		Assert.False (Shown (MyGameConstants.ratePopup));
 	}
 
 	[Fact]

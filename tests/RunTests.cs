@@ -198,8 +198,9 @@ public class RunTests : GameTest
 		Run ("click UIManager.LevelFail_2X_Click", "wait 3");
 		Assert.Equal (gold + 2 * earned, Data.TotalGold);
 		Assert.True (Shown (MyGameConstants.ratePopup));
-		Run ("click UIManager.RatePopupRateBtnClick");
+		Assert.Contains ("OpenURL: https://play.example/store/apps/details?id=com.example.game", Printed.By ("click UIManager.RatePopupRateBtnClick"));
 		Assert.Equal (gold + 2 * earned + 100, Data.TotalGold);
+		Assert.False (Shown (MyGameConstants.ratePopup));
 
 		Run ("click UIManager.LevelFail_Store_Click", "click UIManager.ShopPageBackBtn_Click");
 		Assert.True (Shown (MyGameConstants.LevelFailPage));

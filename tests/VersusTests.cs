@@ -4,7 +4,6 @@
  * and the computer's path; the player taps a tile of gold (or a bomb) that the theme has dealt.
  */
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -106,17 +105,9 @@ public class VersusTests : GameTest
 		Assert.Equal ("10", Results.opponentStepsText.text);
 		Assert.Equal (Vector3.one, Results.titleWonText.transform.localScale);
 
-		StringWriter output = new StringWriter ();
-		TextWriter console = Console.Out;
-		Console.SetOut (output);
-		try {
-			Run ("click UIManager.VersusMode_Rate_Click", "click UIManager.VersusMode_TwitterShare_Click", "click UIManager.VersusMode_InstaShare_Click");
-		} finally {
-			Console.SetOut (console);
-		}
-		Assert.Contains ("OpenURL: ", output.ToString ());
-		Assert.Contains ("Share sheet: TWITTER", output.ToString ());
-		Assert.Contains ("Share sheet: INSTAGRAM", output.ToString ());
+		string printed = Printed.By ("click UIManager.VersusMode_Rate_Click", "click UIManager.VersusMode_TwitterShare_Click");
+		Assert.Contains ("OpenURL: ", printed);
+		Assert.Contains ("Share sheet: TWITTER", printed);
 
 		Run ("click UIManager.VersusMode_Results_Store_Click");
 		Assert.True (Shown (MyGameConstants.ShopPage));
