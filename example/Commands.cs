@@ -27,7 +27,7 @@ public static class Commands
 		case "tap":
 			if (words.Length == 2 && World.Tap (words [1]))
 				break;
-			Console.WriteLine ("usage: tap left|ahead|right (a tile next to the player)");
+			Console.WriteLine ("usage: tap ahead|left|right|beside-left|beside-right|far (a tile next to the player)");
 			break;
 		case "wait":
 			if (words.Length == 2 && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
@@ -76,7 +76,7 @@ public static class Commands
 		}
 	}
 
-	/// <summary>Prints what the screen shows: pages, totals, the run, the versus match, the status, toast and language.</summary>
+	/// <summary>Prints what the screen shows: pages, totals, the run, the versus match, the status, toast, language, the tiles ahead and the fail objects and effects.</summary>
 	public static void Show ()
 	{
 		string pages = string.Join (", ", typeof (LoadingDataScript).GetFields ()
@@ -95,5 +95,8 @@ public static class Commands
 		string[] codes = (string[])typeof (MenuPageAnimationScript).GetField ("languageCodes", BindingFlags.NonPublic | BindingFlags.Instance)
 			.GetValue (GameScene.Loading.menuPage.GetComponent<MenuPageAnimationScript> ());
 		Console.WriteLine ("language: " + codes [LanguageHandler.currentLanguageIndex]);
+		foreach (string row in World.TileRows ())
+			Console.WriteLine (row);
+		Console.WriteLine (World.FailObjectsAndEffects ());
 	}
 }

@@ -3,7 +3,7 @@
  * ThemeController: the themes of tiles the game strings together into a path, the versus strip,
  * the 22 characters it instantiates, the checkpoint cages and gift boxes, the statue, booster, key
  * and free-gift triggers, the fail objects and effects, and the camera rig. Tap() is the finger:
- * it taps the tile next to the player.
+ * it taps the tile next to the player; TileRows() and FailObjectsAndEffects() are the eyes.
  *
  * Layout. A theme walks along its local +x, rows 1.2 apart, lanes 1.2 apart across its local z;
  * its tiles are named "0".."n-1" row by row. One trigger covering all its tiles makes it the
@@ -26,6 +26,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -395,11 +396,12 @@ public static class World
 	/// Taps the tile next to the player: "ahead" the nearest row on in the walking direction (a
 	/// booster's flight of 3.4 or 5.6 ends short of a row of tiles 1.2 apart), "left" or
 	/// "right" the neighbouring lane on that side (one row on, or beside the player where the row
-	/// goes no further), "far" two rows ahead (out of reach). False for another word.
+	/// goes no further), "beside-left" or "beside-right" the tile beside the player in its own
+	/// row, "far" two rows ahead (out of reach). False for another word.
 	/// </summary>
 	public static bool Tap (string direction)
 	{
-		if (Array.IndexOf (new [] { "ahead", "left", "right", "far" }, direction) < 0)
+		if (Array.IndexOf (new [] { "ahead", "left", "right", "beside-left", "beside-right", "far" }, direction) < 0)
 			return false;
 		GameObject tile = TileNextToPlayer (direction);
 		if (tile == null) {
@@ -416,26 +418,22 @@ public static class World
 	/// <summary>The active tile in that direction from the player (see Tap), or null.</summary>
 	public static GameObject TileNextToPlayer (string direction)
 	{
-		GamePlayManagerScript gm = GamePlayManagerScript.Instance;
-		GameObject player = gm == null ? null : Member<GameObject> (gm, "currentPlayer");
+		GameObject player = Player ();
 		if (player == null)
 			return null;
-		MovingPath path = Member<MovingPath> (gm, "movingPath");
-		Vector3 ahead = path == MovingPath.MoveRight ? Vector3.right : path == MovingPath.MoveLeft ? Vector3.left
-			: path == MovingPath.MoveForward ? Vector3.forward : Vector3.back;
-		Vector3 left = new Vector3 (-ahead.z, 0f, ahead.x), at = player.transform.position;
+		Vector3 ahead = Ahead (), left = new Vector3 (-ahead.z, 0f, ahead.x), at = player.transform.position;
 		GameObject best = null;
 		float bestScore = float.MaxValue;
 		foreach (GameObject tile in GameObject.FindGameObjectsWithTag ("Tiles")) {
 			Vector3 d = tile.transform.position - at;
-			float f = Vector3.Dot (d, ahead), l = Vector3.Dot (d, left), score;
+			float f = Vector3.Dot (d, ahead), l = Vector3.Dot (d, left), side = direction.EndsWith ("left") ? l : -l, score = -f;
 			if (Math.Abs (d.y) > 1f)
 				continue;
 			switch (direction) {
 			case "ahead": if (f <= 0.1f || f >= 1.5f || Math.Abs (l) >= 0.6f) continue; score = f; break;
 			case "far": if (f < 1.5f || f >= 3f || Math.Abs (l) >= 0.6f) continue; score = f; break;
-			case "left": if (l < 0.6f || l >= 1.5f || f <= -0.5f || f >= 1.5f) continue; score = -f; break;
-			case "right": if (-l < 0.6f || -l >= 1.5f || f <= -0.5f || f >= 1.5f) continue; score = -f; break;
+			case "left": case "right": if (side < 0.6f || side >= 1.5f || f <= -0.5f || f >= 1.5f) continue; break;
+			case "beside-left": case "beside-right": if (side < 0.6f || side >= 1.5f || Math.Abs (f) >= 0.5f) continue; break;
 			default: return null;
 			}
 			if (score < bestScore) {
@@ -444,6 +442,60 @@ public static class World
 			}
 		}
 		return best;
+	}
+
+	// ---- the eyes ----
+
+	/// <summary>
+	/// The rows of the player's theme from the player's row on, at most four: a line naming the
+	/// theme, then a line a row with its tiles' names from left to right, "*" after a lit tile,
+	/// "@" after the tile the player stands on and "x" after another tile that is gone.
+	/// </summary>
+	public static IEnumerable<string> TileRows ()
+	{
+		GameObject player = Player (), theme = MyGameConstants.currentTheme;
+		if (player == null || theme == null)
+			yield break;
+		yield return "tiles of " + theme.name + ", from the player's row, left to right:";
+		Vector3 ahead = Ahead (), left = new Vector3 (-ahead.z, 0f, ahead.x), at = player.transform.position;
+		GameObject[] tiles = theme.GetComponent<TilesController> ().allTiles;
+		int cols = tiles.Count (t => t.transform.localPosition.x == tiles [0].transform.localPosition.x), shown = 0;
+		for (int r = 0; r < tiles.Length / cols && shown < 4; r++) {
+			GameObject[] row = tiles.Skip (r * cols).Take (cols).OrderByDescending (t => Vector3.Dot (t.transform.position - at, left)).ToArray ();
+			if (row.All (t => Vector3.Dot (t.transform.position - at, ahead) < -0.6f))
+				continue;
+			shown++;
+			yield return "row " + r + ": " + string.Join (" ", row.Select (t => {
+				Vector3 d = t.transform.position - at;
+				return t.name + (t.GetComponent<MeshRenderer> ().enabled ? "*" : "") + (Math.Abs (d.x) < 0.6f && Math.Abs (d.z) < 0.6f ? "@" : t.activeSelf ? "" : "x");
+			}));
+		}
+	}
+
+	/// <summary>The fail objects and effects that the world shows, by name, in one line.</summary>
+	public static string FailObjectsAndEffects ()
+	{
+		GamePlayManagerScript gm = GamePlayManagerScript.Instance;
+		IEnumerable<GameObject> all = new [] { gm.cage, gm.woodenCage, gm.prison, gm.hammer, gm.spikeBall, gm.trap, gm.fireBall, gm.sawBlade,
+			gm.rollingBall, gm.upperHook, gm.fireWheel, gm.cyclone, gm.thunder, gm.woodenLog, gm.boomerang, gm.rock, gm.stickyGlue,
+			gm.ropeHanging, gm.correctStepEffect, gm.wrongStepEffect, gm.batEffect, gm.celebrationEffect, gm.rockEffect,
+			gm.powerUpEffect }.Concat (gm.goldEffects).Concat (gm.failEffects);
+		return "world shows: " + string.Join (", ", all.Where (g => g.activeInHierarchy).Select (g => g.name));
+	}
+
+	/// <summary>The player's character in the world, or null.</summary>
+	static GameObject Player ()
+	{
+		GamePlayManagerScript gm = GamePlayManagerScript.Instance;
+		return gm == null ? null : Member<GameObject> (gm, "currentPlayer");
+	}
+
+	/// <summary>The walking direction in the world.</summary>
+	static Vector3 Ahead ()
+	{
+		MovingPath path = Member<MovingPath> (GamePlayManagerScript.Instance, "movingPath");
+		return path == MovingPath.MoveRight ? Vector3.right : path == MovingPath.MoveLeft ? Vector3.left
+			: path == MovingPath.MoveForward ? Vector3.forward : Vector3.back;
 	}
 
 	/// <summary>A field of the game's script that the inspector does not show.</summary>

@@ -1,7 +1,7 @@
 /*
  * A run in the host: taps on tiles, gold and bombs, the save-me and level fail pages, hints,
  * pause, the booster, key, statue and free-gift triggers, checkpoints and the in-game
- * achievements.
+ * achievements; the lit tiles and the fail objects and effects that show prints.
  */
 using System;
 using System.Linq;
@@ -95,6 +95,20 @@ public class RunTests : GameTest
 	/// <summary>Walks to the first tile that ends the run and steps on it.</summary>
 	static void Die () => Assert.True (WalkUntil (() => Game.gameStatus == GameStatus.PreLevelFail, true));
 
+	/// <summary>Printed lines of show: those that start so, each after that start.</summary>
+	static string[] ShowLines (string start, string printed) => printed.Split ('\n').Where (l => l.StartsWith (start)).Select (l => l.Substring (start.Length).Trim ()).ToArray ();
+
+	/// <summary>The fail objects and effects that show prints as shown in the world, after the commands given.</summary>
+	static string[] WorldShows (params string[] first) => ShowLines ("world shows:", Printed.By (first.Append ("show").ToArray ())) [0].Split (", ");
+
+	/// <summary>Whether the tiles in show's rows are lit (some are) exactly where the current theme holds gold.</summary>
+	static bool LitAreGold (string printed)
+	{
+		string[] tiles = ShowLines ("row ", printed).SelectMany (row => row.Split (": ") [1].Split (' ')).ToArray ();
+		int[] ids = ThemeController.Instance.intermediateThemeTilesId;
+		return tiles.Any (t => t.Contains ('*')) && tiles.All (t => t.Contains ('*') == (ids [int.Parse (t.TrimEnd ('*', '@', 'x'))] == ThemeController.Instance.Gold ()));
+	}
+
 	// ---- 1. taps ----
 
 	[Fact]
@@ -112,8 +126,7 @@ public class RunTests : GameTest
 		Assert.Contains (MyGameConstants.currentGoldEarned, MyGameConstants.RewardGold);
 		Assert.True (On (tile));
 
-		Run ("tap far");
-		Assert.True (Game.wrongStepEffect.activeSelf);
+		Assert.Contains ("WrongStepEffect", WorldShows ("tap far"));
 		Run ("wait 1");
 		Assert.True (On (tile));
 		Assert.Equal (1, MyGameConstants.currentSteps);
@@ -127,13 +140,14 @@ public class RunTests : GameTest
 		Play ();
 		Die ();
 		Assert.Equal (FailType.ExplodeBomb, Game.failType);
-		Assert.True (Game.powerUpEffect.activeSelf);
+		Assert.Contains ("PowerUpEffect", WorldShows ());
 		Run ("wait 2");
 		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
 		Assert.False (Shown (MyGameConstants.PreLevelFailPage));
 
 		Die ();
 		Assert.Equal (FailType.Cage, Game.failType);
+		Assert.Contains ("Cage", WorldShows ());
 		Run ("wait 2");
 		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
 	}
@@ -212,16 +226,15 @@ public class RunTests : GameTest
 	// ---- 5. hints, pause ----
 
 	[Fact]
-	public void AHintLightsTheGoldTilesAndWithoutHintsOpensTheShopAndPauseHoldsTheRun ()
+	public void EnteringAThemeAndAHintLightItsGoldTilesWithoutHintsTheShopOpensAndPauseHoldsTheRun ()
 	{
 		Play ();
 		Data.TotalHints = 1;
 		Assert.True (WalkUntil (() => MyGameConstants.themeType == ThemeType.IntermediateTheme));
-		Run ("wait 2", "click UIManager.GamePlay_HintBtn_Click");
+		Assert.True (LitAreGold (Printed.By ("wait 0.5", "show")));
+		Assert.DoesNotContain ("*", string.Concat (ShowLines ("row ", Printed.By ("wait 2", "show"))));
+		Assert.True (LitAreGold (Printed.By ("click UIManager.GamePlay_HintBtn_Click", "show")));
 		Assert.Equal (0, Data.TotalHints);
-		GameObject[] tiles = MyGameConstants.currentTheme.GetComponent<TilesController> ().allTiles;
-		int[] ids = ThemeController.Instance.intermediateThemeTilesId;
-		Assert.All (tiles.Where (t => t.activeSelf), t => Assert.Equal (ids [int.Parse (t.name)] == 1, t.GetComponent<MeshRenderer> ().enabled));
 		Run ("click UIManager.GamePlay_HintBtn_Click");
 		Assert.True (Shown (MyGameConstants.GamePlayshopPage));
 		Run ("click UIManager.GamePlayshopPage_Close_Click");

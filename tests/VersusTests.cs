@@ -1,10 +1,11 @@
 /*
- * Versus mode: the entry popup's bet, the turns against the computer, the ends of a match with the
- * results page, and leaving a match. Seeding the engine's Random before the match fixes the bombs
+ * Versus mode: the entry popup's bet, the turns against the computer, steps aside, the ends of a
+ * match with the results page, and leaving a match. Seeding the engine's Random before the match fixes the bombs
  * and the computer's path; the player taps a tile of gold (or a bomb) that the theme has dealt.
  */
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -24,11 +25,11 @@ public class VersusTests : GameTest
 		Run ("click UIManager.Menu_VersusModeBtn_Click", "click VersusModeEntryPopupScript.StartBtn_Click", "wait 4");
 	}
 
-	/// <summary>Taps the tile next to the player that holds gold (or a bomb); then the computer's turn.</summary>
-	static void Step (bool gold = true)
+	/// <summary>Taps the first tile next to the player, in the directions given, that holds gold (or a bomb); then the computer's turn.</summary>
+	static void Step (bool gold = true, string directions = "ahead left right")
 	{
 		int wanted = gold ? ThemeController.Instance.Gold () : ThemeController.Instance.Bomb ();
-		foreach (string direction in new [] { "ahead", "left", "right" }) {
+		foreach (string direction in directions.Split (' ')) {
 			GameObject tile = World.TileNextToPlayer (direction);
 			if (tile != null && ThemeController.Instance.versusThemeTilesId [int.Parse (tile.name)] == wanted) {
 				Run ("tap " + direction, "wait 5");
@@ -127,6 +128,30 @@ public class VersusTests : GameTest
 		Run ("click UpgradeManagerScript.BackBtnClick", "click UIManager.VersusMode_Results_RestartBtn_Click");
 		Assert.True (Shown (MyGameConstants.MenuPage));
 		Assert.Equal (GameStatus.Menu, Gm.gameStatus);
+	}
+
+	/// <summary>The line of show's rows that holds the player's tile.</summary>
+	static string PlayersRow () => Printed.By ("show").Split ('\n').Single (l => l.StartsWith ("row ") && l.Contains ('@'));
+
+	[Fact]
+	public void AStepAsideStaysInTheRowAndAfterTwoTheComputerWinsAtTheTreasureBox ()
+	{
+		StartMatch (2);
+		Step ();
+		Step ();
+		string row = PlayersRow ();
+		Step (true, "beside-left beside-right");
+		Assert.NotEqual (row, PlayersRow ());
+		Assert.StartsWith (row.Split (':') [0] + ":", PlayersRow ());
+		Step ();
+		Step (true, "beside-left beside-right");
+		for (int i = 0; i < 7; i++)
+			Step ();
+		Run ("wait 5");
+		Assert.True (Shown (MyGameConstants.VersusModeResultsPage));
+		Assert.False (MyGameConstants.playerWon);
+		Assert.Equal ("12", Results.opponentStepsText.text);
+		Assert.Equal (2000, Data.TotalGold);
 	}
 
 	[Fact]
