@@ -4,10 +4,12 @@
  * Each command is followed by one frame; an unknown command or method changes nothing.
  */
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Commands
 {
@@ -29,6 +31,12 @@ public static class Commands
 				break;
 			Console.WriteLine ("usage: tap ahead|left|right|beside-left|beside-right|far (a tile next to the player)");
 			break;
+		case "choose":
+			if (words.Length == 2 && int.TryParse (words [1], out int option))
+				Choose (option);
+			else
+				Console.WriteLine ("usage: choose N (option N of the language dropdown)");
+			break;
 		case "wait":
 			if (words.Length == 2 && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
 				PlayerLoop.Run (seconds);
@@ -41,38 +49,51 @@ public static class Commands
 		case "quit":
 			return false;
 		default:
-			Console.WriteLine ("unknown command: " + words [0] + " (click, tap, wait, show, quit)");
+			Console.WriteLine ("unknown command: " + words [0] + " (click, choose, tap, wait, show, quit)");
 			return true;
 		}
 		PlayerLoop.Frame ();
 		return true;
 	}
 
-	/// <summary>Presses the button wired to Script.Method, on the script's object that is shown.</summary>
+	/// <summary>
+	/// Presses the button wired to Script.Method (and the int it passes) when its object is on the
+	/// screen and its Button is enabled and interactable; else says why nothing happened.
+	/// </summary>
 	static void Click (string target, string argument)
 	{
-		string[] parts = target.Split ('.');
-		Type type = parts.Length == 2 ? typeof (UIManager).Assembly.GetType (parts [0]) : null;
-		MethodInfo method = type == null ? null : type.GetMethods (BindingFlags.Public | BindingFlags.Instance)
-			.FirstOrDefault (m => m.Name == parts [1] && m.GetParameters ().Length == (argument == null ? 0 : 1));
-		if (method == null || (argument != null && method.GetParameters () [0].ParameterType != typeof (int))) {
-			Console.WriteLine ("no such button: " + target + (argument == null ? "" : " " + argument));
+		string key = target + (argument == null ? "" : " " + argument);
+		if (!GameScene.Buttons.TryGetValue (key, out GameScene.Wired wired)) {
+			Console.WriteLine ("no such button: " + key);
 			return;
 		}
-		int value = 0;
-		if (argument != null && !int.TryParse (argument, out value)) {
-			Console.WriteLine ("not a number: " + argument);
+		if (!GameScene.Shown (wired.button.gameObject)) {
+			Console.WriteLine (key + " is not on the screen");
 			return;
 		}
-		Component script = GameScene.Root.GetComponentsInChildren (type, true).FirstOrDefault (c => ((Component)c).gameObject.activeInHierarchy);
-		if (script == null) {
-			Console.WriteLine (target + " is not on the screen");
+		if (!wired.button.enabled || !wired.button.interactable) {
+			Console.WriteLine (key + " is not enabled");
 			return;
 		}
 		try {
-			method.Invoke (script, argument == null ? null : new object[] { value });
+			wired.press ();
 		} catch (TargetInvocationException e) {
 			Console.Error.WriteLine (e.InnerException);
+		}
+	}
+
+	/// <summary>Chooses option n of the language dropdown on the screen, which runs its On Value Changed.</summary>
+	static void Choose (int option)
+	{
+		SelectLanguageHandler handler = GameScene.Loading.changeLanguagePage.GetComponent<SelectLanguageHandler> ();
+		Dropdown dropdown = handler.dropDownListMultiLanguage;
+		if (!GameScene.Shown (dropdown.gameObject) || !dropdown.interactable)
+			Console.WriteLine ("the language dropdown is not on the screen");
+		else if (option < 0 || option >= dropdown.options.Count)
+			Console.WriteLine ("no option " + option + " (0 to " + (dropdown.options.Count - 1) + ")");
+		else {
+			dropdown.value = option;
+			handler.SelectLanguage ();
 		}
 	}
 
@@ -84,12 +105,22 @@ public static class Commands
 			.Select (f => f.Name));
 		GameData data = GameDataHandler.Instance.GameData;
 		Console.WriteLine ("pages: " + pages);
+		foreach (FieldInfo field in typeof (LoadingDataScript).GetFields ().Where (f => f.FieldType == typeof (GameObject))) {
+			GameObject page = (GameObject)field.GetValue (GameScene.Loading);
+			if (!page.activeInHierarchy)
+				continue;
+			List<string> seen = page.GetComponentsInChildren<Text> ().Where (t => t.text != "" && GameScene.Shown (t.gameObject))
+				.Select (t => t.name.Substring (t.name.IndexOf ('.') + 1) + " " + t.text).Concat (OneShown (page)).ToList ();
+			if (seen.Count > 0)
+				Console.WriteLine ("  " + field.Name + ": " + string.Join (" | ", seen));
+		}
 		Console.WriteLine ("gold " + data.TotalGold + ", keys " + data.TotalKeys + ", shields " + data.TotalShields + ", hints " + data.TotalHints);
 		Console.WriteLine ("run: steps " + MyGameConstants.currentSteps + ", gold " + MyGameConstants.currentGoldEarned);
 		VersusModeEntryPopupScript entry = GameScene.Loading.versusModeEntryPage.GetComponent<VersusModeEntryPopupScript> ();
 		if (MyGameConstants.inVersusMode || entry.gameObject.activeInHierarchy)
 			Console.WriteLine ("versus: bet " + entry.betAmountText.text + ", reward " + entry.rewardAmountText.text + (!MyGameConstants.inVersusMode ? ""
-				: ", steps you " + UIManager.Instance.youStepsText.text + ", computer " + UIManager.Instance.cpuStepsText.text));
+				: ", steps you " + UIManager.Instance.youStepsText.text + ", computer " + UIManager.Instance.cpuStepsText.text
+				+ (GamePlayManagerScript.Instance.yourTurnText.transform.position.x > 100f ? ", your turn" : "")));
 		Console.WriteLine ("status: " + GamePlayManagerScript.Instance.gameStatus);
 		Console.WriteLine ("toast: " + UIManager.Instance.CustomToastText.text);
 		string[] codes = (string[])typeof (MenuPageAnimationScript).GetField ("languageCodes", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -98,5 +129,21 @@ public static class Commands
 		foreach (string row in World.TileRows ())
 			Console.WriteLine (row);
 		Console.WriteLine (World.FailObjectsAndEffects ());
+	}
+
+	/// <summary>
+	/// The arrays of a page's objects of which one alone is shown (the character, the tick mark,
+	/// the tutorial's text, the day's effect): the field and that index.
+	/// </summary>
+	static IEnumerable<string> OneShown (GameObject page)
+	{
+		HashSet<Transform> under = new HashSet<Transform> (page.GetComponentsInChildren<Transform> (true));
+		foreach (MonoBehaviour script in GameScene.Root.GetComponentsInChildren<MonoBehaviour> (true))
+			foreach (FieldInfo field in script.GetType ().GetFields ())
+				if (field.GetValue (script) is UnityEngine.Object[] array && array.Length > 1) {
+					GameObject[] objects = array.Select (o => o is Component c ? c.gameObject : o as GameObject).ToArray ();
+					if (objects.All (o => o != null && under.Contains (o.transform)) && objects.Count (GameScene.Shown) == 1)
+						yield return field.Name + " " + Array.FindIndex (objects, GameScene.Shown);
+				}
 	}
 }

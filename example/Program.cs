@@ -11,7 +11,7 @@ public static class Program
 	public static void Main ()
 	{
 		GameScene.Build ();
-		Console.WriteLine ("commands: click Script.Method [int], tap ahead|left|right|beside-left|beside-right|far, wait SECONDS, show, quit");
+		Console.WriteLine ("commands: click Script.Method [int], choose N, tap ahead|left|right|beside-left|beside-right|far, wait SECONDS, show, quit");
 		string line;
 		while ((line = Console.ReadLine ()) != null && Commands.Run (line)) {
 		}

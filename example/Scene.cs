@@ -8,6 +8,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using UnityEngine;
@@ -80,6 +81,178 @@ public static class GameScene
 		{ "versusModeEntryPage", new [] { typeof (VersusModeEntryPopupScript) } },
 	};
 
+	/// <summary>
+	/// The buttons a player presses, as the scene wires them: the page (a field of
+	/// LoadingDataScript) that holds the button, the handler (Script.Method, with the int it passes
+	/// or a range a-b of them) and, where a script holds the button's object or its Button, that
+	/// field (an array indexed by the int); without a field the button is an object of its own on
+	/// the page. A field named here sits on that page.
+	/// </summary>
+	static readonly string[,] buttons = {
+		{ "dailyBonusPopup", "UIManager.DailyBonusClaimBtn_Click 0-6", "UIManager.allClaimButtons" },
+		{ "firstFreeGiftRewardPopup", "UIManager.FirstFreeGiftRewardClaimBtn_Click", "" },
+		{ "charUnlockFreeGiftRewardPopup", "UIManager.CharGiftRewardClaimBtn_Click", "" },
+		{ "introPopup", "IntroPageManager.TapToContinueClick", "" },
+		{ "menuPage", "UIManager.Menu_TapToPlay_Click", "LoadingDataScript.menuPage" },
+		{ "menuPage", "UIManager.Menu_UpgradeBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_FacebookShareBtn_Click", "MenuPageAnimationScript.facebookShareBtn" },
+		{ "menuPage", "UIManager.Menu_InstaShareBtn_Click", "MenuPageAnimationScript.instaShareBtn" },
+		{ "menuPage", "UIManager.Menu_NativeShare_Click", "MenuPageAnimationScript.nativeShareBtn" },
+		{ "menuPage", "UIManager.Menu_SettingsBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_LeaderboardsBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_AchievementsBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_ShopBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_CardsBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_MoreGamesBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_SpinWheelBtn_Click", "" },
+		{ "menuPage", "UIManager.Menu_ChangeLangugage_Click", "" },
+		{ "menuPage", "UIManager.Menu_VersusModeBtn_Click", "" },
+		{ "cameraTutorial", "UIManager.TutorialTapToContinue_Click", "" },
+		{ "gamePlayPage", "UIManager.GamePlay_PauseBtn_Click", "UIManager.gamePlayBackBtn" },
+		{ "gamePlayPage", "UIManager.GamePlay_HintBtn_Click", "UIManager.gamePlayHintBtn" },
+		{ "pausePage", "UIManager.Pause_ResumeBtn_Click", "" },
+		{ "pausePage", "UIManager.Pause_RestartBtn_Click", "" },
+		{ "pausePage", "UIManager.Pause_SettingsBtn_Click", "" },
+		{ "settingsPage", "UIManager.Settings_BackBtn_Click", "" },
+		{ "settingsPage", "UIManager.Settings_SoundBtn_Click", "" },
+		{ "settingsPage", "UIManager.Settings_VibrateBtn_Click", "" },
+		{ "settingsPage", "UIManager.Settings_RemoveAds_Click", "" },
+		{ "settingsPage", "UIManager.Settings_NativeShare_Click", "" },
+		{ "settingsPage", "UIManager.Settings_HowToPlay_Click", "" },
+		{ "settingsPage", "UIManager.Settings_PrivacyPolicy_Click", "" },
+		{ "settingsPage", "UIManager.Settings_ResetCheckPoints_Click", "" },
+		{ "resetCheckPointPopup", "UIManager.ResetCheckPoint_Yes_Click", "" },
+		{ "resetCheckPointPopup", "UIManager.ResetCheckPoint_Close_Click", "" },
+		{ "howToPlayPopup", "UIManager.HowToPlayPage_LetsPlay_Click", "" },
+		{ "howToPlayPopup", "UIManager.HowToPlayPage_ShareWithFriendsBtn_Click", "" },
+		{ "preLevelFailPage", "UIManager.PreLevelFailUseKeysBtn_Click", "UIManager.preLevelFailUseKeyBtn" },
+		{ "preLevelFailPage", "UIManager.PreLevelFailUseShieldsBtn_Click", "UIManager.preLevelFailUseShieldBtn" },
+		{ "preLevelFailPage", "UIManager.PreLevelFail_Video_Click", "PreLevelFailScript.videoBtn" },
+		{ "preLevelFailPage", "UIManager.PreLevelFailClose_Click", "" },
+		{ "gamePlayShopPage", "UIManager.GamePlayshopPage_BuyKeys_Click", "" },
+		{ "gamePlayShopPage", "UIManager.GamePlayshopPage_BuyShields_Click", "" },
+		{ "gamePlayShopPage", "UIManager.GamePlayshopPage_BuyHints_Click", "" },
+		{ "gamePlayShopPage", "UIManager.GamePlayshopPage_Close_Click", "" },
+		{ "levelFailPage", "UIManager.LevelFail_Restart_Click", "UIManager.restartBtn" },
+		{ "levelFailPage", "UIManager.LevelFail_2X_Click", "UIManager.doubleRewardBtn" },
+		{ "levelFailPage", "UIManager.LevelFail_WatchVideoReward_Click", "UIManager.watchVideoRewardBtn" },
+		{ "levelFailPage", "UIManager.LevelFail_TwitterShare_Click", "LevelFailPageScript.twittershareBtn" },
+		{ "levelFailPage", "UIManager.LevelFail_InstaShare_Click", "LevelFailPageScript.instaShareBtn" },
+		{ "levelFailPage", "UIManager.LevelFail_Uprade_Click", "" },
+		{ "levelFailPage", "UIManager.LevelFail_Rate_Click", "" },
+		{ "levelFailPage", "UIManager.LevelFail_Store_Click", "" },
+		{ "unlockAllCharactersPopup", "UIManager.UnlockAllCharacters_BuyBtn_Click", "" },
+		{ "unlockAllCharactersPopup", "UIManager.UnlockAllCharacters_CloseBtn_Click", "" },
+		{ "gamePlayUnlockingCharacterPage", "UIManager.CharacterPage_YesBtn_Click", "" },
+		{ "gamePlayUnlockingCharacterPage", "UIManager.CharacterPage_NoBtn_Click", "" },
+		{ "gamePlayGiftBoxPage", "UIManager.GiftPage_YesBtn_Click", "" },
+		{ "multiplayerInfoPopup", "UIManager.MultiplayerInfoOKBtn", "" },
+		{ "multiplayerUnlockedInfoPopup", "UIManager.MultiplayerUnlockedInfoOKBtn", "" },
+		{ "firstFreeGiftPopup", "UIManager.FirstFreeGiftClaimBtn_Click", "" },
+		{ "firstFreeGiftPopup", "UIManager.FirstFreeGiftCloseBtn_Click", "" },
+		{ "charUnlockFreeGiftPopup", "UIManager.CharUnlockGiftClaimBtn_Click", "" },
+		{ "charUnlockFreeGiftPopup", "UIManager.CharUnlockFreeGiftCloseBtn_Click", "" },
+		{ "shopPage", "UIManager.ShopBuy_Click 0-8", "" },
+		{ "shopPage", "UIManager.ShopPageBackBtn_Click", "" },
+		{ "specialPackOfGold", "UIManager.ShoPageSpecialPackBuyClick", "" },
+		{ "specialPackOfGold", "UIManager.ShoPageSpecialPackCloseClick", "" },
+		{ "upgradePage", "UpgradeManagerScript.PrevArrowClick", "UpgradeManagerScript.prevArrow" },
+		{ "upgradePage", "UpgradeManagerScript.NextArrowClick", "UpgradeManagerScript.nextArrow" },
+		{ "upgradePage", "UpgradeManagerScript.BuyClick", "UpgradeManagerScript.buyBtn" },
+		{ "upgradePage", "UpgradeManagerScript.AvailableBtnClick", "UpgradeManagerScript.availableBtn" },
+		{ "upgradePage", "UpgradeManagerScript.BuySingleCharacterClick 0-2", "UpgradeManagerScript.singlecharacterBuyBtns" },
+		{ "upgradePage", "UIManager.ShowSubscriptionPopup", "UpgradeManagerScript.subscriptionSetUpBuyBtn" },
+		{ "upgradePage", "UpgradeManagerScript.ShopBtnclick", "" },
+		{ "upgradePage", "UpgradeManagerScript.BackBtnClick", "UpgradeManagerScript.backBtn" },
+		{ "needMoreGoldPopup", "UIManager.NeedMoreGold_Buy_Click", "" },
+		{ "needMoreGoldPopup", "UIManager.NeedMoreGold_Close_Click", "" },
+		{ "discount_50_PopUp", "UIManager.Discount_50_Popup_Buy_Click", "" },
+		{ "discount_50_PopUp", "UIManager.Discount_50_Popup_Close_Click", "" },
+		{ "setOF_3_PopUp", "UIManager.SetOf_3_Popup_Buy_Click", "" },
+		{ "setOF_3_PopUp", "UIManager.SetOf_3_Popup_Close_Click", "" },
+		{ "setOF_1_PopUp", "UIManager.SetOf_1_Popup_Buy_Click", "" },
+		{ "setOF_1_PopUp", "UIManager.SetOf_1_Popup_Close_Click", "" },
+		{ "achievementsPage", "CardsManagerScript.UnlockedCardClick 0-31", "CardsManagerScript.allCards" },
+		{ "achievementsPage", "CardsManagerScript.LockedCardStatus_OK_Btn_Click", "CardsManagerScript.lockedCardStatusImage" },
+		{ "achievementsPage", "CardsManagerScript.ClaimBtnClick", "CardsManagerScript.claimBtnSet" },
+		{ "achievementsPage", "CardsManagerScript.OkBtnclick", "CardsManagerScript.okBtnSet" },
+		{ "achievementsPage", "CardsManagerScript.BackBtnclick", "" },
+		{ "spinWheelPage", "SpinWheelControllerScript.SpinClick", "SpinWheelControllerScript.spinBtn" },
+		{ "spinWheelPage", "SpinWheelControllerScript.GetFreeSpinClick", "SpinWheelControllerScript.getFreeSpinBtn" },
+		{ "spinWheelPage", "SpinWheelControllerScript.RewardClaimClick", "SpinWheelControllerScript.rewardClaimBtn" },
+		{ "spinWheelPage", "SpinWheelControllerScript.BackClick", "SpinWheelControllerScript.backBtnObj" },
+		{ "changeLanguagePage", "MultiLangugaePageOpen.SelectBtn_Click 0-16", "" },
+		{ "changeLanguagePage", "MultiLangugaePageOpen.CloseClick", "" },
+		{ "versusModeLockedPage", "UIManager.VersusModeLockedPage_OKBtn_Click", "" },
+		{ "versusModeEntryPage", "VersusModeEntryPopupScript.PlusBtn_Click", "VersusModeEntryPopupScript.plusBtn" },
+		{ "versusModeEntryPage", "VersusModeEntryPopupScript.MinusBtn_Click", "VersusModeEntryPopupScript.minusBtn" },
+		{ "versusModeEntryPage", "VersusModeEntryPopupScript.StartBtn_Click", "" },
+		{ "versusModeEntryPage", "VersusModeEntryPopupScript.CloseBtn_Click", "" },
+		{ "versusModePage", "UIManager.VersusMode_BackBtn_Click", "" },
+		{ "versusModeExitPage", "UIManager.VersusMode_ExitPage_ExitBtn_Click", "" },
+		{ "versusModeExitPage", "UIManager.VersusMode_ExitPage_Close_Click", "" },
+		{ "versusModeResultsPage", "UIManager.VersusMode_Results_RestartBtn_Click", "" },
+		{ "versusModeResultsPage", "UIManager.VersusMode_Uprade_Click", "" },
+		{ "versusModeResultsPage", "UIManager.VersusMode_Rate_Click", "" },
+		{ "versusModeResultsPage", "UIManager.VersusMode_TwitterShare_Click", "VersusModeResultsPageScript.twittershareBtn" },
+		{ "versusModeResultsPage", "UIManager.VersusMode_InstaShare_Click", "VersusModeResultsPageScript.instaShareBtn" },
+		{ "versusModeResultsPage", "UIManager.VersusMode_Results_Store_Click", "" },
+		{ "ratePopup", "UIManager.RatePopupRateBtnClick", "" },
+		{ "ratePopup", "UIManager.RatePopupCloseBtnClick", "" },
+		{ "sharePopup", "UIManager.SharePopupShareBtnClick", "" },
+		{ "sharePopup", "UIManager.SharePopupCloseBtnClick", "" },
+		{ "keys10Pack", "UIManager.Keys10PackBuyClick", "" },
+		{ "keys10Pack", "UIManager.Keys10PackCloseClick", "" },
+		{ "shields10Pack", "UIManager.Shields10PackBuyClick", "" },
+		{ "shields10Pack", "UIManager.Shields10PackCloseClick", "" },
+		{ "hints10Pack", "UIManager.Hints10PackBuyClick", "" },
+		{ "hints10Pack", "UIManager.Hints10PackCloseClick", "" },
+		{ "keysshieldsHintsPack", "UIManager.KeysShieldsHintsPackBuyClick", "" },
+		{ "keysshieldsHintsPack", "UIManager.KeysShieldsHintsPackCloseClick", "" },
+		{ "subscriptionPopup", "UIManager.SubscriptionWeeklyBuyClick", "" },
+		{ "subscriptionPopup", "UIManager.SubscriptionMonthlyBuyClick", "" },
+		{ "subscriptionPopup", "UIManager.SubscriptionYearlyBuyClick", "" },
+		{ "subscriptionPopup", "UIManager.SubscriptionCloseClick", "" },
+	};
+
+	/// <summary>
+	/// The other objects of the managers' scripts that sit on a page, by their fields' comments and
+	/// the handlers that show them: page, fields. The fields of a page's own script sit on its page.
+	/// </summary>
+	static readonly string[,] pageFields = {
+		{ "dailyBonusPopup", "UIManager.dayEffects UIManager.totalGoldText UIManager.totalKeysText UIManager.totalShieldText" },
+		{ "menuPage", "UIManager.menuTotalGold" },
+		{ "gamePlayPage", "UIManager.gamePlayStepsCount UIManager.gamePlayGoldCount UIManager.gamePlayHintBtnGlow UIManager.gamePlayHintBtnImage "
+			+ "UIManager.gamePlayHintTextValue UIManager.currentLevelValue UIManager.levelUpValue UIManager.levelFillImages "
+			+ "UIManager.levelFillImageEffect UIManager.tutorialObj" },
+		{ "cameraTutorial", "UIManager.arrowImage UIManager.handImage UIManager.tutorialTexts" },
+		{ "preLevelFailPage", "UIManager.preLevelFailTotalKeysValue UIManager.preLevelFailTotalShieldsValue" },
+		{ "settingsPage", "UIManager.tickMark UIManager.soundOnGreen UIManager.soundOffGreen UIManager.vibrateTickMark "
+			+ "UIManager.vibrateOnGreen UIManager.vibrateOffGreen UIManager.settingsPageAllUI" },
+		{ "levelFailPage", "UIManager.levelFailCurrentGoldText UIManager.watchVideoRewardBtnTexts" },
+		{ "pausePage", "UIManager.pausePageAllUI UIManager.pausePageFooter" },
+		{ "upgradePage", "UIManager.upgradePageTotalGoldText" },
+		{ "gamePlayUnlockingCharacterPage", "UIManager.charUnlockPageImage UIManager.cageCharacterNames UIManager.cageCharacterPowers" },
+		{ "firstFreeGiftPopup", "UIManager.firstFreeGiftTimerText" },
+		{ "charUnlockFreeGiftPopup", "UIManager.charUnlockFreeGiftTimerText" },
+		{ "shopPage", "UIManager.buyTexts UIManager.shopPageTotalGoldText UIManager.shopTotalKeysText UIManager.shopTotalShieldText" },
+		{ "gamePlayShopPage", "UIManager.gamePlayShoPageKeysText UIManager.gamePlayShoPageShieldText UIManager.gamePlayShoPageHintText" },
+		{ "unlockAllCharactersPopup", "UIManager.unlockAllcharactersPageBuyText" },
+		{ "discount_50_PopUp", "UIManager.discount_50_Off_OldPrice_Text UIManager.discount_50_Off_NewPrice_Text" },
+		{ "setOF_3_PopUp", "UIManager.setOff_3_Price_Text" },
+		{ "setOF_1_PopUp", "UIManager.setOff_1_Price_Text" },
+		{ "versusModePage", "UIManager.youStepsText UIManager.cpuStepsText GamePlayManagerScript.yourTurnText" },
+		{ "ratePopup", "UIManager.rateDescription" },
+		{ "sharePopup", "UIManager.shareDescription" },
+		{ "keys10Pack", "UIManager.keys10PackCost" },
+		{ "shields10Pack", "UIManager.shields10PackCost" },
+		{ "hints10Pack", "UIManager.hints10PackCost" },
+		{ "keysshieldsHintsPack", "UIManager.keysShieldsHintsPackCost" },
+		{ "subscriptionPopup", "UIManager.subscriptionWeeklyCost UIManager.subscriptionMonthlyCost UIManager.subscriptionYearlyCost" },
+		{ "specialPackOfGold", "UIManager.specialPackGoldCost" },
+		{ "needMoreGoldPopup", "UIManager.needMoreGoldCoinsText" },
+	};
+
 	/// <summary>Texts that follow the language: page, key.</summary>
 	static readonly string[,] languageTexts = {
 		{ "menuPage", "PLAY" },
@@ -140,10 +313,85 @@ public static class GameScene
 		}
 
 		Loading.upgradePage.GetComponent<UpgradeManagerScript> ().CharCosts = new [] { 0, 1000, 2000, 3000, 5000, 7500, 10000, 15000, 20000 };
-		FillPlaceholders (Root.transform);
+		Dictionary<string, Transform> places = new Dictionary<string, Transform> ();
+		for (int i = 0; i < pageFields.GetLength (0); i++)
+			foreach (string key in pageFields [i, 1].Split (' '))
+				places [key] = Page (pageFields [i, 0]).transform;
+		for (int i = 0; i < buttons.GetLength (0); i++)
+			if (buttons [i, 2] != "")
+				places [buttons [i, 2]] = Page (buttons [i, 0]).transform;
+		FillPlaceholders (Root.transform, places);
+		// The timed characters' buy button, timer and unlock text sit on their character's panel.
+		UpgradeManagerScript upgrade = Loading.upgradePage.GetComponent<UpgradeManagerScript> ();
+		for (int i = 0; i < 3; i++)
+			foreach (Component part in new Component[] { upgrade.singlecharacterBuyBtns [i].transform, upgrade.CharTimerText [i], upgrade.charUnlockAfterText [i] })
+				part.transform.SetParent (upgrade.allCharacters [9 + i].transform, false);
+		WireButtons ();
+		LanguageDropdown (Loading.changeLanguagePage.GetComponent<SelectLanguageHandler> ().dropDownListMultiLanguage);
+		VersusModeResultsPageScript results = Loading.versusModeResultsPage.GetComponent<VersusModeResultsPageScript> ();
+		results.titleWonText.text = "You won";
+		results.titleLostText.text = "You lost";
 
 		Root.SetActive (true);
 		PlayerLoop.Frame ();
+	}
+
+	/// <summary>A button the scene wires: its Button and what pressing it calls.</summary>
+	public struct Wired
+	{
+		public Button button;
+		public Action press;
+	}
+
+	/// <summary>The scene's buttons by handler: "Script.Method" or "Script.Method int".</summary>
+	public static readonly Dictionary<string, Wired> Buttons = new Dictionary<string, Wired> ();
+
+	/// <summary>Whether an object is on the screen: active, and neither it nor a parent scaled to nothing.</summary>
+	public static bool Shown (GameObject obj)
+	{
+		if (!obj.activeInHierarchy)
+			return false;
+		for (Transform t = obj.transform; t != null; t = t.parent)
+			if (t.localScale.x == 0f && t.localScale.y == 0f)
+				return false;
+		return true;
+	}
+
+	static GameObject Page (string field) => (GameObject)typeof (LoadingDataScript).GetField (field).GetValue (Loading);
+
+	static Component Script (string type) => Root.GetComponentsInChildren (typeof (UIManager).Assembly.GetType (type), true) [0];
+
+	/// <summary>Wires each button of the table to its handler, on the object a script holds or on one of its own.</summary>
+	static void WireButtons ()
+	{
+		Buttons.Clear ();
+		for (int i = 0; i < buttons.GetLength (0); i++) {
+			string[] handler = buttons [i, 1].Split (' '), range = handler.Length > 1 ? handler [1].Split ('-') : null;
+			string[] target = handler [0].Split ('.'), field = buttons [i, 2].Split ('.');
+			Component script = Script (target [0]);
+			MethodInfo method = script.GetType ().GetMethod (target [1]);
+			int first = range == null ? 0 : int.Parse (range [0]), last = range == null ? 0 : int.Parse (range [range.Length - 1]);
+			for (int n = first; n <= last; n++) {
+				object held = field.Length < 2 ? null : Script (field [0]).GetType ().GetField (field [1]).GetValue (Script (field [0]));
+				if (held is Array array)
+					held = array.GetValue (n);
+				GameObject obj = held is Component component ? component.gameObject : held as GameObject ?? Child (target [1], Page (buttons [i, 0]).transform);
+				object[] argument = range == null ? null : new object[] { n };
+				Buttons [handler [0] + (range == null ? "" : " " + n)] = new Wired {
+					button = obj.GetComponent<Button> () ?? obj.AddComponent<Button> (),
+					press = () => method.Invoke (script, argument)
+				};
+			}
+		}
+	}
+
+	/// <summary>The language page's dropdown: the language names of Languages.tsv in the order of the index, and its caption.</summary>
+	static void LanguageDropdown (Dropdown dropdown)
+	{
+		dropdown.captionText = Child ("Caption", dropdown.transform).AddComponent<Text> ();
+		foreach (string name in System.IO.File.ReadLines (System.IO.Path.Combine (AppContext.BaseDirectory, "Languages.tsv")).First ().Split ('\t').Skip (1))
+			dropdown.options.Add (new Dropdown.OptionData { text = name });
+		dropdown.RefreshShownValue ();
 	}
 
 	static GameObject Manager (Type script)
@@ -165,9 +413,9 @@ public static class GameScene
 	/// type: objects and components on new objects, arrays at their known length, empty strings,
 	/// lists and data classes, as Unity's serializer leaves them.
 	/// </summary>
-	public static void FillPlaceholders (Transform root)
+	public static void FillPlaceholders (Transform root, Dictionary<string, Transform> places)
 	{
-		Transform holder = Child ("Placeholders", root).transform;
+		Transform holder = Child ("Placeholders", root).transform, canvas = Loading.menuPage.transform.parent;
 		Queue<MonoBehaviour> scripts = new Queue<MonoBehaviour> (root.GetComponentsInChildren<MonoBehaviour> (true));
 		while (scripts.Count > 0) {
 			MonoBehaviour script = scripts.Dequeue ();
@@ -182,7 +430,8 @@ public static class GameScene
 					if (value is UnityEngine.Object obj ? obj != null : value != null)
 						continue;
 					string key = type.Name + "." + field.Name;
-					object blank = Blank (field.FieldType, key, key, holder);
+					Transform place = places.TryGetValue (key, out Transform page) ? page : script.transform.parent == canvas ? script.transform : holder;
+					object blank = Blank (field.FieldType, key, key, place);
 					if (blank is MonoBehaviour added)
 						scripts.Enqueue (added);
 					if (blank != null)

@@ -2166,6 +2166,7 @@ public class UIManager : MonoBehaviour
         ResetCameraPositions ();                                                        // Deault cam positions
 
         MyGameConstants.GamePlayPage.SetActive (false);                                 // Off GamePlayPage
+        MyGameConstants.PausePage.SetActive (false);                                    // Off PausePage
         MyGameConstants.MenuPage.SetActive (true);                                      // On MenuPage
 
         AudioManager.Instance.gamePlayAudioSource.Stop ();                              // STop Game Play audio

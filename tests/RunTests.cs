@@ -26,7 +26,7 @@ public class RunTests : GameTest
 		Data.FirstFreeGift = Data.CharUnlockFreeGift = true;
 		setUp?.Invoke ();
 		Relaunch ();
-		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
+		Run ("wait 2", "click UIManager.Menu_TapToPlay_Click", "wait 1");
 	}
 
 	/// <summary>Whether stepping on the tile ends the run: the statue's tile, or a bomb by the current theme's tile ids.</summary>
@@ -115,7 +115,7 @@ public class RunTests : GameTest
 	public void AfterTheTutorialATapMovesThePlayerOntoTheTileForAStepAndGoldAndAFarTapDoesNot ()
 	{
 		ToMenu ();
-		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1", "tap ahead", "wait 1");
+		Run ("wait 2", "click UIManager.Menu_TapToPlay_Click", "wait 1", "tap ahead", "wait 1");
 		Assert.Equal (0, MyGameConstants.currentSteps);
 
 		for (int i = 0; i < 5; i++)
@@ -250,7 +250,8 @@ public class RunTests : GameTest
 		Assert.True (MyGameConstants.currentSteps > steps);
 		Run ("click UIManager.GamePlay_PauseBtn_Click", "click UIManager.Pause_RestartBtn_Click");
 		Assert.True (Shown (MyGameConstants.MenuPage));
-		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
+		Assert.False (Shown (MyGameConstants.PausePage));
+		Run ("wait 2", "click UIManager.Menu_TapToPlay_Click", "wait 1");
 		Assert.Equal (0, MyGameConstants.currentSteps);
 		Assert.True (On (Game.basicTheme.GetComponent<ThemeController> ().playerSpawnPoint.transform.position));
 	}
@@ -305,7 +306,7 @@ public class RunTests : GameTest
 		Assert.Equal (1, Data.CheckPointsCrossed);
 		Run ("click UIManager.Menu_SettingsBtn_Click", "click UIManager.Settings_ResetCheckPoints_Click", "click UIManager.ResetCheckPoint_Yes_Click", "wait 1");
 		Assert.Equal (0, Data.CheckPointsCrossed);
-		Run ("click UIManager.Settings_BackBtn_Click", "click UIManager.Menu_TapToPlay_Click", "wait 1");
+		Run ("click UIManager.Settings_BackBtn_Click", "wait 2", "click UIManager.Menu_TapToPlay_Click", "wait 1");
 		Assert.True (On (Game.basicTheme.GetComponent<ThemeController> ().playerSpawnPoint.transform.position));
 		int gold = Data.TotalGold;
 		Assert.True (WalkUntil (() => Shown (MyGameConstants.GamePlayGiftBoxPage)));

@@ -116,7 +116,7 @@ public class VersusTests : GameTest
 		Assert.True (Shown (MyGameConstants.VersusModeResultsPage));
 		Run ("click UIManager.VersusMode_Uprade_Click");
 		Assert.True (Shown (MyGameConstants.UpgradePage));
-		Run ("click UpgradeManagerScript.BackBtnClick", "click UIManager.VersusMode_Results_RestartBtn_Click");
+		Run ("wait 1", "click UpgradeManagerScript.BackBtnClick", "click UIManager.VersusMode_Results_RestartBtn_Click");
 		Assert.True (Shown (MyGameConstants.MenuPage));
 		Assert.Equal (GameStatus.Menu, Gm.gameStatus);
 	}
