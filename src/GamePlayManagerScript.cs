@@ -3976,7 +3976,7 @@ public class GamePlayManagerScript : MonoBehaviour
             checkPointIndicationFlag.transform.position = checkPointTheme[5].GetComponent<ThemeController>().charUnlockBasePoint.transform.position;
         }
         else
-        if (GameDataHandler.Instance.GameData.CheckPointsCrossed == 10)
+        if (GameDataHandler.Instance.GameData.CheckPointsCrossed == 10 && gameStatus == GameStatus.Menu)
         {
             for (int i = 0; i < playerSpawnBeforeTheme.GetComponent<TilesController>().allTiles.Length; i++)
             {
