@@ -115,9 +115,9 @@ public static class GameScene
 		FogController fog = Manager (typeof (FogController)).GetComponent<FogController> ();
 		fog.allColorHexCodes = fog.allColorHexCodesWaterFall = fog.allColorHexCodesForest = new [] { "#8FA3B0" };
 		fog.allLightColorHexCodes = fog.allLightColorHexCodesWaterFall = fog.allLightColorHexCodesForest = new [] { "#D8D0C0" };
-		Manager (typeof (UIManager));
+		UIManager ui = Manager (typeof (UIManager)).GetComponent<UIManager> ();
 		GamePlayManagerScript gm = Manager (typeof (GamePlayManagerScript)).GetComponent<GamePlayManagerScript> ();
-		World.Build (gm, Root.transform);
+		World.Build (gm, ui, Root.transform);
 
 		Loading = Manager (typeof (LoadingDataScript)).GetComponent<LoadingDataScript> ();
 		Transform canvas = Child ("Canvas", Root.transform).transform;

@@ -2,8 +2,8 @@
  * The world of the scene, as the Unity scene holds it for GamePlayManagerScript and
  * ThemeController: the themes of tiles the game strings together into a path, the versus strip,
  * the 22 characters it instantiates, the checkpoint cages and gift boxes, the statue, booster, key
- * and free-gift triggers, the fail objects and effects, and the camera rig. Tap() is the finger:
- * it taps the tile next to the player.
+ * and free-gift triggers, the fail objects and effects, the camera rig, and UIManager's backdrop
+ * halves. Tap() is the finger: it taps the tile next to the player.
  *
  * Layout. A theme walks along its local +x, rows 1.2 apart, lanes 1.2 apart across its local z;
  * its tiles are named "0".."n-1" row by row. One trigger covering all its tiles makes it the
@@ -23,6 +23,22 @@
  * alike with "F0", and its lanes (z -1.45, -0.3, 0.9) print as the computer's lanes -1, -0 and 1.
  * The player starts at x 0.6 and walks +x over the same rows; the treasure box covers row 12, which
  * the player reaches on its 11th move and the computer on its 12th.
+ *
+ * Parts whose place the code leaves open, each at the plainest place it works with:
+ * - ThemeSpawnerScript, on the trigger of set 1's right-turning theme (FirstHalfSet) and of set
+ *   4's (SecondHalfSet): with ten checkpoints crossed, entering set 1's lays sets 4-6 after set 3
+ *   and entering set 4's lays sets 1-3 after set 6. Those arrays hold one theme each, so each
+ *   half is laid once a pass, when it lies wholly behind the player; a run from the tenth
+ *   checkpoint starts in set 2, past set 1's trigger, so the half ahead of it stays.
+ * - The backdrop halves (UIManager's themeTempleSet_1 ... themeForestSet_2; set 1 with the sides
+ *   UIManager sets apart) are empty objects, parked until UIManager lays set 1 80 behind the
+ *   player's start. Each holds a WorldSetSpawner wall across the path 81 along it (First on set
+ *   1, Second on set 2): a run's first step (1.2 on along x) passes set 1's, which lays set 2 one
+ *   world length on, and the player passes set 2's at the same place in it, which lays set 1 on
+ *   again. The wall is 50 high and 1000 wide: the path drifts across z, about 20 a pass of sets.
+ * - StatueFreeColliderScript, on a tile-sized trigger on the tile beside the statue in its row
+ *   (the statue's child 1): the statue stands on the left lane of set 1's straight theme, and the
+ *   trigger on the middle one.
  */
 using System;
 using System.Collections.Generic;
@@ -50,6 +66,9 @@ public static class World
 	static readonly float[] versusLanes = { -1.45f, -0.3f, 0.9f };
 	static readonly Vector3 basicThemePos = new Vector3 (0f, 0f, 1.485f);
 
+	/// <summary>Where a backdrop half's trigger crosses the path: past a run's start, which UIManager puts 80 into set 1.</summary>
+	const float BackdropTriggerX = 81f;
+
 	/// <summary>A theme of the path: its set's rotation decides the turning; lanes are local z.</summary>
 	struct Spec
 	{
@@ -68,12 +87,12 @@ public static class World
 	/// gm: every theme array and set array, the characters, charBase, unlockingCharacters,
 	/// giftBox, statue, booster, key, the free-gift triggers, the treasure box and its trigger,
 	/// versusModeThemeGroups, gamePlayObjects with every fail object, effect and flag, mainCamera,
-	/// playerSpeed, bricksMaterial and allBrickTextures. Left to the placeholders: the texts and
-	/// other UI of the play page (deadTexts, goldTextAnimation, boosterStepsText, surpriseText,
-	/// continueText, yourTurnText, timerFillIcon, timerSet) and the unused points of the versus
-	/// theme's ThemeController.
+	/// playerSpeed, bricksMaterial and allBrickTextures; and to ui: the backdrop halves. Left to
+	/// the placeholders: the texts and other UI of the play page (deadTexts, goldTextAnimation,
+	/// boosterStepsText, surpriseText, continueText, yourTurnText, timerFillIcon, timerSet) and the
+	/// unused points of the versus theme's ThemeController.
 	/// </summary>
-	public static void Build (GamePlayManagerScript gm, Transform root)
+	public static void Build (GamePlayManagerScript gm, UIManager ui, Transform root)
 	{
 		Transform world = Obj ("World", root, Vector3.zero).transform;
 		Transform themes = Obj ("Themes", world, Vector3.zero).transform;
@@ -97,7 +116,7 @@ public static class World
 		gm.basicTheme = basic;
 
 		gm.set1_intermediateSetOfThemes = new [] { Intermediate (SelectTurning.TurnRight, 0), Intermediate (SelectTurning.TurnRight, 0) };
-		gm.set1_RightTurningSetOfThemes = new [] { Intermediate (SelectTurning.TurnBack, 1) };
+		gm.set1_RightTurningSetOfThemes = new [] { Spawner (Intermediate (SelectTurning.TurnBack, 1), ThemeSet.FirstHalfSet) };
 		gm.set2_frontSetOfThemes = new [] { Intermediate (SelectTurning.TurnRight, -1) };
 		gm.set2_leftSetOfThemes = new [] { Intermediate (SelectTurning.TurnFront, -1) };
 		gm.set2_rightSetOfThemes = new [] { EasyMode () };
@@ -106,7 +125,7 @@ public static class World
 		gm.set3_frontSetOfThemes = new [] { twoColumn };
 
 		gm.set4_intermediateSetOfThemes = new [] { Intermediate (SelectTurning.TurnRight, 0), Intermediate (SelectTurning.TurnRight, 0) };
-		gm.set4_RightTurningSetOfThemes = new [] { Intermediate (SelectTurning.TurnBack, 1) };
+		gm.set4_RightTurningSetOfThemes = new [] { Spawner (Intermediate (SelectTurning.TurnBack, 1), ThemeSet.SecondHalfSet) };
 		gm.set5_frontSetOfThemes = new [] { Intermediate (SelectTurning.TurnRight, -1) };
 		gm.set5_leftSetOfThemes = new [] { Intermediate (SelectTurning.TurnFront, -1) };
 		gm.set5_rightSetOfThemes = new [] { EasyMode () };
@@ -126,6 +145,7 @@ public static class World
 		gm.allCharacters = Characters (Obj ("Prefabs", world, Vector3.zero));
 		Checkpoints (gm, world);
 		GamePlayObjects (gm, world);
+		Backdrops (ui, world);
 
 		gm.mainCamera = Obj ("MainCameraRig", world, Vector3.zero);
 		GameObject camera = Obj ("Main Camera", gm.mainCamera.transform, new Vector3 (0f, 1f, -15f));
@@ -186,6 +206,13 @@ public static class World
 		controller.statuePoint = Obj ("StatuePoint", theme.transform, new Vector3 (Row (StatueRow), 0f, lanes [lanes.Length - 1]));
 		controller.keySpawnPoint = Obj ("KeySpawnPoint", theme.transform, new Vector3 (Row (KeyRow), 0.5f, pointLane));
 		controller.boosterPoints = new [] { Obj ("BoosterPoint", theme.transform, new Vector3 (Row (BoosterRow), 0.5f, pointLane)) };
+		return theme;
+	}
+
+	/// <summary>Puts a ThemeSpawnerScript on the theme's trigger, naming the half of the path the theme is in.</summary>
+	static GameObject Spawner (GameObject theme, ThemeSet half)
+	{
+		theme.GetComponentsInChildren<SetBombOrGoldControllerScript> (true) [0].gameObject.AddComponent<ThemeSpawnerScript> ().themeSet = half;
 		return theme;
 	}
 
@@ -302,6 +329,7 @@ public static class World
 		AnimationClip push = Clip ("StatuePush", 1f);
 		statue.AddComponent<Animation> ().clips = new [] { push };
 		statue.AddComponent<StatueControllerScript> ().pushClip = push;
+		Trigger ("StatueFreeTrigger", gm.statue.transform, new Vector3 (0f, 0f, -Step), small, up).AddComponent<StatueFreeColliderScript> ();
 
 		gm.booster = Trigger ("Booster", world, Parked, small);
 		gm.booster.AddComponent<BoosterEffectScript> ().boosterTileMaterial = new Material { name = "BoosterTile" };
@@ -357,6 +385,33 @@ public static class World
 		gm.checkpointpole = Obj ("CheckpointPole", gm.checkpointflags.transform, Vector3.zero);
 		gm.checkpointflag = Obj ("CheckpointFlag", gm.checkpointflags.transform, new Vector3 (0f, 2f, 0f));
 		gm.checkPointIndicationFlag = Obj ("CheckPointIndicationFlag", holder.transform, Parked);
+	}
+
+	/// <summary>
+	/// The backdrop halves of the three environments, parked until UIManager lays one: each half
+	/// holds a WorldSetSpawner wall across the path, and set 1 the sides that UIManager sets apart.
+	/// </summary>
+	static void Backdrops (UIManager ui, Transform world)
+	{
+		Transform holder = Obj ("Backdrops", world, Vector3.zero).transform;
+		Func<string, WorldOrder, GameObject> Half = (name, order) => {
+			GameObject half = Obj (name, holder, Parked);
+			Trigger ("WorldSetTrigger", half.transform, new Vector3 (BackdropTriggerX, 0f, 0f), new Vector3 (1f, 50f, 1000f)).AddComponent<WorldSetSpawner> ().worldOrder = order;
+			return half;
+		};
+		Func<GameObject, string, GameObject> Side = (half, name) => Obj (half.name + "_" + name, half.transform, Vector3.zero);
+		ui.themeTempleSet_1 = Half ("TempleSet_1", WorldOrder.First);
+		ui.themeTempleSet_1_Left = Side (ui.themeTempleSet_1, "Left");
+		ui.themeTempleSet_1_Rigtht = Side (ui.themeTempleSet_1, "Right");
+		ui.themeTempleSet_2 = Half ("TempleSet_2", WorldOrder.Second);
+		ui.themeWaterFallSet_1 = Half ("WaterFallSet_1", WorldOrder.First);
+		ui.themeWaterFallSet_1_Left = Side (ui.themeWaterFallSet_1, "Left");
+		ui.themeWaterFallSet_1_Right = Side (ui.themeWaterFallSet_1, "Right");
+		ui.themeWaterFallSet_2 = Half ("WaterFallSet_2", WorldOrder.Second);
+		ui.themeForestSet_1 = Half ("ForestSet_1", WorldOrder.First);
+		ui.themeForestSet_1_Left = Side (ui.themeForestSet_1, "Left");
+		ui.themeForestSet_1_Right = Side (ui.themeForestSet_1, "Right");
+		ui.themeForestSet_2 = Half ("ForestSet_2", WorldOrder.Second);
 	}
 
 	// ---- building blocks ----

@@ -1,7 +1,7 @@
 /*
  * A run in the host: taps on tiles, gold and bombs, the save-me and level fail pages, hints,
- * pause, the booster, key, statue and free-gift triggers, checkpoints and the in-game
- * achievements.
+ * pause, the booster, key, statue and free-gift triggers, checkpoints, the in-game achievements,
+ * the path laid on past the tenth checkpoint, the backdrop's halves and the statue's free tile.
  */
 using System;
 using System.Linq;
@@ -29,12 +29,15 @@ public class RunTests : GameTest
 		Run ("click UIManager.Menu_TapToPlay_Click", "wait 1");
 	}
 
-	/// <summary>Whether stepping on the tile ends the run: the statue's tile, or a bomb by the current theme's tile ids.</summary>
+	/// <summary>
+	/// Whether stepping on the tile ends the run: the statue's tile, or a bomb by the current theme's
+	/// tile ids unless beside the statue.
+	/// </summary>
 	static bool Kills (GameObject tile)
 	{
-		if (UnderStatue (tile))
+		if (Under (tile, 0))
 			return true;
-		if (tile.transform.parent.gameObject != MyGameConstants.currentTheme)
+		if (tile.transform.parent.gameObject != MyGameConstants.currentTheme || Under (tile, 1))
 			return false;
 		ThemeController themes = ThemeController.Instance;
 		int i = int.Parse (tile.name);
@@ -48,7 +51,7 @@ public class RunTests : GameTest
 
 	/// <summary>
 	/// Taps a tile next to the player that kills or not, the nearest to a point if given, else the
-	/// farthest from the statue (beside it a bomb can close the row), and waits for the landing.
+	/// farthest from the statue, and waits for the landing.
 	/// </summary>
 	static bool Step (bool kills = false, Vector3? toward = null)
 	{
@@ -66,13 +69,20 @@ public class RunTests : GameTest
 
 	static float Distance (GameObject tile, Vector3 point) => tile == null ? float.MaxValue : Vector3.Distance (tile.transform.position, point);
 
-	/// <summary>Walks on (through celebrations), toward a point if given, until the condition holds; false after 40 steps.</summary>
-	static bool WalkUntil (Func<bool> done, bool toBomb = false, Vector3? toward = null)
+	/// <summary>
+	/// Walks on (through celebrations, and past the save-me page with a key or shield where the
+	/// saved data holds one), toward a point if given, until the condition holds; false after so
+	/// many steps.
+	/// </summary>
+	static bool WalkUntil (Func<bool> done, bool toBomb = false, Vector3? toward = null, int steps = 40)
 	{
-		for (int i = 0; i < 40; i++) {
+		for (int i = 0; i < steps; i++) {
+			bool key = MyGameConstants.showKeyBtnInSaveMe;
 			if (done ())
 				return true;
-			if (Game.gameStatus != GameStatus.GamePlay)
+			if (Shown (MyGameConstants.PreLevelFailPage) && (key ? Data.TotalKeys : Data.TotalShields) > 0)
+				Run ("click UIManager.PreLevelFailUse" + (key ? "Keys" : "Shields") + "Btn_Click", "wait 1.5");
+			else if (Game.gameStatus != GameStatus.GamePlay)
 				Run ("wait 1");
 			else if (!(toBomb && Step (true)))
 				Step (false, toward);
@@ -80,16 +90,17 @@ public class RunTests : GameTest
 		return done ();
 	}
 
-	static bool UnderStatue (GameObject tile)
+	/// <summary>Whether the tile lies under the statue's child: 0 the statue, 1 its free collider beside it.</summary>
+	static bool Under (GameObject tile, int child)
 	{
-		Vector3 statue = Game.statue.transform.position - tile.transform.position;
-		return Math.Abs (statue.x) < 0.5f && Math.Abs (statue.z) < 0.5f;
+		Vector3 d = Game.statue.transform.GetChild (child).position - tile.transform.position;
+		return Math.Abs (d.x) < 0.5f && Math.Abs (d.z) < 0.5f;
 	}
 
 	/// <summary>The direction of the statue's tile from the player, or null when it is not next to the player.</summary>
 	static string StatueDirection () => new [] { "ahead", "left", "right" }.FirstOrDefault (d => {
 		GameObject tile = World.TileNextToPlayer (d);
-		return tile != null && UnderStatue (tile);
+		return tile != null && Under (tile, 0);
 	});
 
 	/// <summary>Walks to the first tile that ends the run and steps on it.</summary>
@@ -317,5 +328,45 @@ public class RunTests : GameTest
 		Die ();
 		Run ("wait 2", "click UIManager.PreLevelFailClose_Click");
 		Assert.Equal (100, GooglePlayGamesHandler.Instance.AchievementProgress ["YOUR_ACHIEVEMENT_ID_STEPS_5"]);
+	}
+
+	// ---- 9. the world: the path past the tenth checkpoint, the backdrop, the statue's free tile ----
+
+	[Fact]
+	public void WithTenCheckpointsThePathIsLaidOnPastTheEndOfSetSixAsThePlayerWalks ()
+	{
+		Play (() => {
+			Data.CheckPointsCrossed = 10;
+			Data.TotalKeys = Data.TotalShields = 10;
+		});
+		float end = Game.set6_frontSetOfThemes [0].GetComponent<ThemeController> ().themeEndPoint.transform.position.x;
+		Assert.True (WalkUntil (() => MyGameConstants.currentTheme == Game.set2_leftSetOfThemes [0] && At.x > end, false, null, 200));
+	}
+
+	[Fact]
+	public void TheFirstStepPassesTheBackdropsTriggerWhichLaysItsOtherHalfOneWorldLengthOn ()
+	{
+		Play ();
+		Vector3 first = UIManager.Instance.themeTempleSet_1.transform.position;
+		Assert.NotEqual (first.x + 152.65f, UIManager.Instance.themeTempleSet_2.transform.position.x);
+		Assert.True (Step ());
+		Assert.Equal (new Vector3 (first.x + 152.65f, first.y, first.z), UIManager.Instance.themeTempleSet_2.transform.position);
+	}
+
+	[Fact]
+	public void ABombBesideTheStatueDoesNotGoOff ()
+	{
+		// A seed that deals a bomb to the tile beside the statue.
+		Play (() => UnityEngine.Random.InitState (6));
+		Assert.True (WalkUntil (() => StatueDirection () != null, false, Game.statue.transform.position));
+		string direction = new [] { "ahead", "left", "right" }.First (d => World.TileNextToPlayer (d) != null && Under (World.TileNextToPlayer (d), 1));
+		GameObject tile = World.TileNextToPlayer (direction);
+		Assert.Equal (ThemeController.Instance.Bomb (), ThemeController.Instance.intermediateThemeTilesId [int.Parse (tile.name)]);
+		Run ("tap " + direction, "wait 1");
+		Assert.True (On (tile.transform.position));
+		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);
+		int steps = MyGameConstants.currentSteps;
+		Assert.True (Step ());
+		Assert.Equal (steps + 1, MyGameConstants.currentSteps);
 	}
 }
