@@ -139,7 +139,10 @@ public static class GameScene
 			observer.textHolder = label.AddComponent<Text> ();
 		}
 
-		Loading.upgradePage.GetComponent<UpgradeManagerScript> ().CharCosts = new [] { 0, 1000, 2000, 3000, 5000, 7500, 10000, 15000, 20000 };
+		UpgradeManagerScript upgrade = Loading.upgradePage.GetComponent<UpgradeManagerScript> ();
+		upgrade.CharCosts = new [] { 0, 1000, 2000, 3000, 5000, 7500, 10000, 15000, 20000 };
+		// The subscription card comes after the characters that are bought (0-11), before the caged ones.
+		upgrade.showSubscriptionValue = 12;
 		FillPlaceholders (Root.transform);
 
 		Root.SetActive (true);
