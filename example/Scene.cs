@@ -288,9 +288,9 @@ public static class GameScene
 		FogController fog = Manager (typeof (FogController)).GetComponent<FogController> ();
 		fog.allColorHexCodes = fog.allColorHexCodesWaterFall = fog.allColorHexCodesForest = new [] { "#8FA3B0" };
 		fog.allLightColorHexCodes = fog.allLightColorHexCodesWaterFall = fog.allLightColorHexCodesForest = new [] { "#D8D0C0" };
-		Manager (typeof (UIManager));
+		UIManager ui = Manager (typeof (UIManager)).GetComponent<UIManager> ();
 		GamePlayManagerScript gm = Manager (typeof (GamePlayManagerScript)).GetComponent<GamePlayManagerScript> ();
-		World.Build (gm, Root.transform);
+		World.Build (gm, ui, Root.transform);
 
 		Loading = Manager (typeof (LoadingDataScript)).GetComponent<LoadingDataScript> ();
 		Transform canvas = Child ("Canvas", Root.transform).transform;
@@ -312,7 +312,10 @@ public static class GameScene
 			observer.textHolder = label.AddComponent<Text> ();
 		}
 
-		Loading.upgradePage.GetComponent<UpgradeManagerScript> ().CharCosts = new [] { 0, 1000, 2000, 3000, 5000, 7500, 10000, 15000, 20000 };
+		UpgradeManagerScript upgrade = Loading.upgradePage.GetComponent<UpgradeManagerScript> ();
+		upgrade.CharCosts = new [] { 0, 1000, 2000, 3000, 5000, 7500, 10000, 15000, 20000 };
+		// The subscription card comes after the characters that are bought (0-11), before the caged ones.
+		upgrade.showSubscriptionValue = 12;
 		Dictionary<string, Transform> places = new Dictionary<string, Transform> ();
 		for (int i = 0; i < pageFields.GetLength (0); i++)
 			foreach (string key in pageFields [i, 1].Split (' '))
@@ -322,7 +325,6 @@ public static class GameScene
 				places [buttons [i, 2]] = Page (buttons [i, 0]).transform;
 		FillPlaceholders (Root.transform, places);
 		// The timed characters' buy button, timer and unlock text sit on their character's panel.
-		UpgradeManagerScript upgrade = Loading.upgradePage.GetComponent<UpgradeManagerScript> ();
 		for (int i = 0; i < 3; i++)
 			foreach (Component part in new Component[] { upgrade.singlecharacterBuyBtns [i].transform, upgrade.CharTimerText [i], upgrade.charUnlockAfterText [i] })
 				part.transform.SetParent (upgrade.allCharacters [9 + i].transform, false);

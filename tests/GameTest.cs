@@ -17,6 +17,7 @@ public abstract class GameTest : IDisposable
 	{
 		Directory.CreateDirectory (dataPath);
 		Environment.SetEnvironmentVariable ("UNITY_PERSISTENT_DATA_PATH", dataPath);
+		UnityEngine.Random.InitState (0);
 		GameScene.Build ();
 	}
 

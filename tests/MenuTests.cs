@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>What the game prints while commands run: addresses opened, shares, service calls.</summary>
@@ -97,11 +98,13 @@ public class MenuTests : GameTest
 	{
 		ToMenu ();
 		string printed = Printed.By ("click UIManager.Menu_LeaderboardsBtn_Click", "click UIManager.Menu_AchievementsBtn_Click",
-			"click UIManager.Menu_MoreGamesBtn_Click", "click UIManager.Menu_FacebookShareBtn_Click");
+			"click UIManager.Menu_MoreGamesBtn_Click", "click UIManager.Menu_FacebookShareBtn_Click", "click UIManager.Menu_InstaShareBtn_Click");
 		Assert.Contains ("Games service: leaderboard", printed);
 		Assert.Contains ("Games service: achievements", printed);
 		Assert.Contains ("OpenURL: https://play.example/store/apps/developer?id=example", printed);
-		Assert.Contains ("Share sheet: FACEBOOK", printed);
+		// The menu shows one of its two share buttons.
+		Assert.Single (Regex.Matches (printed, "Share sheet: (FACEBOOK|INSTAGRAM)"));
+		Assert.Single (Regex.Matches (printed, "ShareBtn_Click is not on the screen"));
 	}
 
 	[Fact]

@@ -106,9 +106,9 @@ public class VersusTests : GameTest
 		Assert.Equal ("10", Results.opponentStepsText.text);
 		Assert.Equal (Vector3.one, Results.titleWonText.transform.localScale);
 
-		string printed = Printed.By ("click UIManager.VersusMode_Rate_Click", "click UIManager.VersusMode_TwitterShare_Click");
+		string printed = Printed.By ("click UIManager.VersusMode_Rate_Click", "click UIManager.VersusMode_TwitterShare_Click", "click UIManager.VersusMode_InstaShare_Click");
 		Assert.Contains ("OpenURL: ", printed);
-		Assert.Contains ("Share sheet: TWITTER", printed);
+		Assert.Matches ("Share sheet: (TWITTER|INSTAGRAM)", printed);
 
 		Run ("click UIManager.VersusMode_Results_Store_Click");
 		Assert.True (Shown (MyGameConstants.ShopPage));
