@@ -46,6 +46,9 @@ public abstract class GameTest : IDisposable
 
 	protected static bool Shown (GameObject page) => page.activeInHierarchy;
 
+	/// <summary>What show prints.</summary>
+	protected static string Screen => Printed.By ("show");
+
 	public void Dispose ()
 	{
 		PlayerLoop.Reset ();

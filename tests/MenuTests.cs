@@ -91,6 +91,13 @@ public class MenuTests : GameTest
 		Assert.Equal ("ES", code ().text);
 		Run ("click UIManager.Menu_SettingsBtn_Click");
 		Assert.Equal ("Ajustes", GameScene.Loading.settingsPage.GetComponentsInChildren<UITextObserver> () [0].textHolder.text);
+
+		Assert.Contains ("not on the screen", Printed.By ("choose 4"));
+		Run ("click UIManager.Settings_BackBtn_Click", "click UIManager.Menu_ChangeLangugage_Click", "choose 4");
+		Assert.Contains ("changeLanguagePage: Caption Deutsch", Screen);
+		Relaunch ();
+		Assert.Equal ("Tippen zum Spielen", play ().text);
+		Assert.Contains ("language: DE", Screen);
 	}
 
 	[Fact]

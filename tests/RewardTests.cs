@@ -29,10 +29,12 @@ public class RewardTests : GameTest
 		Assert.True (Shown (MyGameConstants.MenuPage));
 
 		Relaunch ();
+		Assert.Contains ("not on the screen", Printed.By ("click SpinWheelControllerScript.RewardClaimClick"));
 		Run ("click UIManager.Menu_SpinWheelBtn_Click");
 		wheel = GameScene.Loading.spinWheelPage.GetComponent<SpinWheelControllerScript> ();
-		Assert.False (wheel.spinBtn.enabled);
-		Assert.True (wheel.getFreeSpinBtn.gameObject.activeSelf);
+		Assert.Contains ("spinWheelPage: spinBtnTimerText 23:59:", Screen);
+		Assert.Contains ("SpinClick is not enabled", Printed.By ("click SpinWheelControllerScript.SpinClick"));
+		Assert.Equal (750, Data.TotalGold);
 		Run ("click SpinWheelControllerScript.GetFreeSpinClick");
 		Assert.True (wheel.spinBtn.enabled);
 	}
@@ -66,14 +68,15 @@ public class RewardTests : GameTest
 		Assert.Equal ("100", cards.rewardGoldtext.text);
 		Run ("click CardsManagerScript.ClaimBtnClick", "wait 1.5");
 		Assert.Equal (600, Data.TotalGold);
-		Assert.Equal ("600", cards.animPageTotalGold.text);
+		Assert.Contains ("animPageTotalGold 600", Screen);
 		Assert.Equal (2, Data.CardsStatus [0]);
 		Assert.False (cards.allGlowImages [0].activeSelf);
 
-		Run ("click CardsManagerScript.UnlockedCardClick 1");
+		Run ("click CardsManagerScript.UnlockedCardClick 1", "wait 1");
 		Assert.True (cards.stepsTextTitle.activeSelf);
-		Assert.Equal ("20", cards.stepsCountText.text);
-		Assert.Equal ("250", cards.lockedRewardGoldText.text);
+		Assert.Contains ("stepsCountText 20", Screen);
+		Assert.Contains ("lockedRewardGoldText 250", Screen);
+		Assert.Contains ("not on the screen", Printed.By ("click CardsManagerScript.ClaimBtnClick"));
 		Assert.Equal (0, Data.CardsStatus [1]);
 		Assert.Equal (600, Data.TotalGold);
 	}

@@ -174,6 +174,7 @@ public class RunTests : GameTest
 		Die ();
 		Run ("wait 2");
 		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
+		Assert.Matches ("preLevelFailPage: .*countDownTimer [1-5]", Screen);
 
 		Run ("click UIManager.PreLevelFail_Video_Click", "wait 1.5");
 		Assert.False (Shown (MyGameConstants.PreLevelFailPage));
@@ -181,6 +182,11 @@ public class RunTests : GameTest
 		int steps = MyGameConstants.currentSteps;
 		Assert.True (Step ());
 		Assert.Equal (steps + 1, MyGameConstants.currentSteps);
+
+		Die ();
+		Run ("wait 3");
+		Assert.Contains ("PreLevelFail_Video_Click is not enabled", Printed.By ("click UIManager.PreLevelFail_Video_Click"));
+		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
 	}
 
 	[Fact]
@@ -221,8 +227,12 @@ public class RunTests : GameTest
 		Assert.Equal (steps, Data.BestSteps);
 		Assert.Equal (gold + earned, Data.TotalGold);
 
-		Run ("click UIManager.LevelFail_2X_Click", "wait 3");
+		Assert.Contains ("bestStepsText " + steps, Screen);
+		Assert.Contains ("currentGoldText " + earned, Screen);
+		Run ("click UIManager.LevelFail_2X_Click", "wait 3", "click UIManager.LevelFail_2X_Click");
 		Assert.Equal (gold + 2 * earned, Data.TotalGold);
+		Assert.Contains ("levelFailCurrentGoldText " + 2 * earned, Screen);
+		Assert.Contains ("not on the screen", Printed.By ("click UIManager.LevelFail_WatchVideoReward_Click"));
 		Assert.True (Shown (MyGameConstants.ratePopup));
 		Assert.Contains ("OpenURL: https://play.example/store/apps/details?id=com.example.game", Printed.By ("click UIManager.RatePopupRateBtnClick"));
 		Assert.Equal (gold + 2 * earned + 100, Data.TotalGold);
@@ -243,6 +253,7 @@ public class RunTests : GameTest
 	{
 		Play ();
 		Data.TotalHints = 1;
+		Assert.Contains ("GamePlay_HintBtn_Click is not enabled", Printed.By ("click UIManager.GamePlay_HintBtn_Click"));
 		Assert.True (WalkUntil (() => MyGameConstants.themeType == ThemeType.IntermediateTheme));
 		Assert.True (LitAreGold (Printed.By ("wait 0.5", "show")));
 		Assert.DoesNotContain ("*", string.Concat (ShowLines ("row ", Printed.By ("wait 2", "show"))));
@@ -280,11 +291,9 @@ public class RunTests : GameTest
 		Assert.True (Game.booster.activeSelf && Game.key.activeSelf);
 		Assert.True (WalkUntil (() => MyGameConstants.freeGiftState, false, Game.booster.transform.position));
 		Run ("wait 1");
-		Assert.True (Shown (MyGameConstants.FirstFreeGiftPopup));
-		Assert.StartsWith ("23:59:", UIManager.Instance.firstFreeGiftTimerText.text);
+		Assert.Contains ("firstFreeGiftPopup: firstFreeGiftTimerText 23:59:", Screen);
 		Run ("click UIManager.FirstFreeGiftCloseBtn_Click", "wait 1", "tap ahead", "wait 1");
-		Assert.True (Shown (MyGameConstants.CharUnlockFreeGiftPopup));
-		Assert.StartsWith ("05:59:", UIManager.Instance.charUnlockFreeGiftTimerText.text);
+		Assert.Contains ("charUnlockFreeGiftPopup: charUnlockFreeGiftTimerText 05:59:", Screen);
 		Run ("click UIManager.CharUnlockGiftClaimBtn_Click", "wait 1");
 		Assert.Equal (0, Data.CharacterStatus [3]);
 		Assert.Equal (GameStatus.GamePlay, Game.gameStatus);

@@ -86,9 +86,8 @@ public class VersusTests : GameTest
 		Assert.Equal (computer.x - 1.145f, moved.x, 3);
 		Assert.Contains (Mathf.Round (moved.z), new [] { -1f, 0f, 1f });
 		Assert.Equal (1, MyGameConstants.versusModeOpponentSteps);
-		Assert.Equal ("01", UIManager.Instance.cpuStepsText.text);
+		Assert.Contains ("steps you 01, computer 01, your turn", Screen);
 		Assert.True (Gm.playerChance);
-		Assert.Equal (200f, Gm.yourTurnText.transform.position.x);
 	}
 
 	[Fact]
@@ -101,10 +100,10 @@ public class VersusTests : GameTest
 		Assert.True (Shown (MyGameConstants.VersusModeResultsPage));
 		Assert.True (MyGameConstants.playerWon);
 		Assert.Equal (4000, Data.TotalGold);
-		Assert.Equal ("2000", Results.playerEarnedGoldText.text);
-		Assert.Equal ("11", Results.playerStepsText.text);
-		Assert.Equal ("10", Results.opponentStepsText.text);
-		Assert.Equal (Vector3.one, Results.titleWonText.transform.localScale);
+		string shown = Screen;
+		foreach (string text in new [] { "titleWonText You won", "playerStepsText 11", "opponentStepsText 10", "playerEarnedGoldText 2000" })
+			Assert.Contains (text, shown);
+		Assert.DoesNotContain ("You lost", shown);
 
 		string printed = Printed.By ("click UIManager.VersusMode_Rate_Click", "click UIManager.VersusMode_TwitterShare_Click", "click UIManager.VersusMode_InstaShare_Click");
 		Assert.Contains ("OpenURL: ", printed);
@@ -166,6 +165,8 @@ public class VersusTests : GameTest
 		Step ();
 		Step (false);
 		Assert.True (Shown (MyGameConstants.PreLevelFailPage));
+		Assert.Contains ("not on the screen", Printed.By ("click UIManager.VersusMode_BackBtn_Click"));
+		Assert.False (Shown (MyGameConstants.VersusModeExitPage));
 		Run ("wait 4");
 		Assert.True (Shown (MyGameConstants.VersusModeResultsPage));
 		Assert.False (MyGameConstants.playerWon);
