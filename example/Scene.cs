@@ -10,7 +10,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Reflection.Emit;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -261,14 +260,10 @@ public static class GameScene
 	};
 
 	/// <summary>
-	/// Starts the game as a fresh launch: the scripts' static state is new, the saved data is read
-	/// again, the scene is built and woken, and the first frame runs.
+	/// Starts the game: the scene is built and woken, and the first frame runs.
 	/// </summary>
 	public static void Build ()
 	{
-		PlayerLoop.Reset ();
-		ResetStatics (typeof (UIManager).Assembly);
-
 		Root = new GameObject ("Scene");
 		Root.SetActive (false);
 
@@ -366,7 +361,6 @@ public static class GameScene
 	/// <summary>Wires each button of the table to its handler, on the object a script holds or on one of its own.</summary>
 	static void WireButtons ()
 	{
-		Buttons.Clear ();
 		for (int i = 0; i < buttons.GetLength (0); i++) {
 			string[] handler = buttons [i, 1].Split (' '), range = handler.Length > 1 ? handler [1].Split ('-') : null;
 			string[] target = handler [0].Split ('.'), field = buttons [i, 2].Split ('.');
@@ -474,25 +468,4 @@ public static class GameScene
 		return null;
 	}
 
-	/// <summary>
-	/// A launch of the program starts the scripts' static fields anew; in one process (the tests)
-	/// every launch sets them back to their first values.
-	/// </summary>
-	static void ResetStatics (Assembly assembly)
-	{
-		foreach (Type type in assembly.GetTypes ()) {
-			if (type.ContainsGenericParameters || type.Name.Contains ("<"))
-				continue;
-			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!field.IsLiteral && !field.IsInitOnly && !field.Name.Contains ("<"))
-					field.SetValue (null, field.FieldType.IsValueType ? Activator.CreateInstance (field.FieldType) : null);
-			if (type.TypeInitializer != null) {
-				DynamicMethod rerun = new DynamicMethod ("Rerun", null, Type.EmptyTypes, type.Module, true);
-				ILGenerator il = rerun.GetILGenerator ();
-				il.Emit (OpCodes.Call, type.TypeInitializer);
-				il.Emit (OpCodes.Ret);
-				rerun.Invoke (null, null);
-			}
-		}
-	}
 }

@@ -44,7 +44,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 public static class World
@@ -543,21 +542,14 @@ public static class World
 	static GameObject Player ()
 	{
 		GamePlayManagerScript gm = GamePlayManagerScript.Instance;
-		return gm == null ? null : Member<GameObject> (gm, "currentPlayer");
+		return gm == null ? null : gm.currentPlayer;
 	}
 
 	/// <summary>The walking direction in the world.</summary>
 	static Vector3 Ahead ()
 	{
-		MovingPath path = Member<MovingPath> (GamePlayManagerScript.Instance, "movingPath");
+		MovingPath path = GamePlayManagerScript.Instance.movingPath;
 		return path == MovingPath.MoveRight ? Vector3.right : path == MovingPath.MoveLeft ? Vector3.left
 			: path == MovingPath.MoveForward ? Vector3.forward : Vector3.back;
-	}
-
-	/// <summary>A field of the game's script that the inspector does not show.</summary>
-	static T Member<T> (object script, string name)
-	{
-		FieldInfo field = script.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		return field == null ? default (T) : (T)field.GetValue (script);
 	}
 }

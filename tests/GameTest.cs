@@ -4,6 +4,8 @@
  */
 using System;
 using System.IO;
+using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +20,30 @@ public abstract class GameTest : IDisposable
 		Directory.CreateDirectory (dataPath);
 		Environment.SetEnvironmentVariable ("UNITY_PERSISTENT_DATA_PATH", dataPath);
 		UnityEngine.Random.InitState (0);
+		Launch ();
+	}
+
+	/// <summary>
+	/// Launches the game as a fresh process would: the engine's state and the scripts' static
+	/// fields start anew (set back to their first values), the saved data is read again.
+	/// </summary>
+	static void Launch ()
+	{
+		PlayerLoop.Reset ();
+		foreach (Type type in typeof (UIManager).Assembly.GetTypes ()) {
+			if (type.ContainsGenericParameters || type.Name.Contains ("<"))
+				continue;
+			foreach (FieldInfo field in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!field.IsLiteral && !field.IsInitOnly && !field.Name.Contains ("<"))
+					field.SetValue (null, field.FieldType.IsValueType ? Activator.CreateInstance (field.FieldType) : null);
+			if (type.TypeInitializer != null) {
+				DynamicMethod rerun = new DynamicMethod ("Rerun", null, Type.EmptyTypes, type.Module, true);
+				ILGenerator il = rerun.GetILGenerator ();
+				il.Emit (OpCodes.Call, type.TypeInitializer);
+				il.Emit (OpCodes.Ret);
+				rerun.Invoke (null, null);
+			}
+		}
 		GameScene.Build ();
 	}
 
@@ -33,7 +59,7 @@ public abstract class GameTest : IDisposable
 	protected static void Relaunch ()
 	{
 		PlayerLoop.Quit ();
-		GameScene.Build ();
+		Launch ();
 	}
 
 	/// <summary>From the first launch to the menu: claims day 1 and closes the intro.</summary>
