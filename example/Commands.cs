@@ -1,7 +1,8 @@
 /*
- * Turns typed commands into what a player does on the device: presses a button (the script's
- * public method it is wired to), taps a tile next to the player, waits, or looks at the screen.
- * Each command is followed by one frame; an unknown command or method changes nothing.
+ * Turns typed commands into what a player does on the device: presses a button on the screen (as
+ * the scene wires it to a handler), chooses a language in the dropdown, taps a tile next to the
+ * player, waits, or looks at the screen. Each command is followed by one frame; an unknown
+ * command, or a button that is not on the screen or not enabled, changes nothing.
  */
 using System;
 using System.Collections.Generic;
@@ -97,7 +98,7 @@ public static class Commands
 		}
 	}
 
-	/// <summary>Prints what the screen shows: pages, totals, the run, the versus match, the status, toast, language, the tiles ahead and the fail objects and effects.</summary>
+	/// <summary>Prints what the screen shows: pages and their texts, totals, the run, the versus match, the status, toast, language, the tiles ahead and the fail objects and effects.</summary>
 	public static void Show ()
 	{
 		string pages = string.Join (", ", typeof (LoadingDataScript).GetFields ()

@@ -2,7 +2,9 @@
  * Builds the game's scene in code, as the Unity scene holds it: the manager objects with their
  * scripts, the pages and popups of LoadingDataScript with their page scripts (pages start
  * inactive), and the world (World.cs). Every other inspector field left unassigned gets a blank
- * placeholder of its type, arrays at the length the scripts index. The scene is built under an
+ * placeholder of its type, arrays at the length the scripts index; a placeholder that the UI of a
+ * page shows (a text, a button) sits on that page. Each button is wired to the handler it calls,
+ * and the language page's dropdown holds the language names. The scene is built under an
  * inactive root and woken at once, so every Awake sees its fields set.
  */
 using System;
