@@ -101,19 +101,16 @@ public static class Commands
 	/// <summary>Prints what the screen shows: pages and their texts, totals, the run, the versus match, the status, toast, language, the tiles ahead and the fail objects and effects.</summary>
 	public static void Show ()
 	{
-		string pages = string.Join (", ", typeof (LoadingDataScript).GetFields ()
-			.Where (f => f.FieldType == typeof (GameObject) && ((GameObject)f.GetValue (GameScene.Loading)).activeInHierarchy)
-			.Select (f => f.Name));
+		// Each page's object bears the name of its LoadingDataScript field.
+		GameObject[] pages = typeof (LoadingDataScript).GetFields ().Where (f => f.FieldType == typeof (GameObject))
+			.Select (f => (GameObject)f.GetValue (GameScene.Loading)).Where (page => page.activeInHierarchy).ToArray ();
 		GameData data = GameDataHandler.Instance.GameData;
-		Console.WriteLine ("pages: " + pages);
-		foreach (FieldInfo field in typeof (LoadingDataScript).GetFields ().Where (f => f.FieldType == typeof (GameObject))) {
-			GameObject page = (GameObject)field.GetValue (GameScene.Loading);
-			if (!page.activeInHierarchy)
-				continue;
+		Console.WriteLine ("pages: " + string.Join (", ", pages.Select (page => page.name)));
+		foreach (GameObject page in pages) {
 			List<string> seen = page.GetComponentsInChildren<Text> ().Where (t => t.text != "" && GameScene.Shown (t.gameObject))
 				.Select (t => t.name.Substring (t.name.IndexOf ('.') + 1) + " " + t.text).Concat (OneShown (page)).ToList ();
 			if (seen.Count > 0)
-				Console.WriteLine ("  " + field.Name + ": " + string.Join (" | ", seen));
+				Console.WriteLine ("  " + page.name + ": " + string.Join (" | ", seen));
 		}
 		Console.WriteLine ("gold " + data.TotalGold + ", keys " + data.TotalKeys + ", shields " + data.TotalShields + ", hints " + data.TotalHints);
 		Console.WriteLine ("run: steps " + MyGameConstants.currentSteps + ", gold " + MyGameConstants.currentGoldEarned);

@@ -302,8 +302,7 @@ public static class GameScene
 			field.SetValue (Loading, page);
 		}
 		for (int i = 0; i < languageTexts.GetLength (0); i++) {
-			GameObject page = (GameObject)typeof (LoadingDataScript).GetField (languageTexts [i, 0]).GetValue (Loading);
-			GameObject label = Child (languageTexts [i, 1], page.transform);
+			GameObject label = Child (languageTexts [i, 1], Page (languageTexts [i, 0]).transform);
 			UITextObserver observer = label.AddComponent<UITextObserver> ();
 			observer.key = languageTexts [i, 1];
 			observer.textHolder = label.AddComponent<Text> ();
@@ -369,10 +368,10 @@ public static class GameScene
 			Component script = Script (target [0]);
 			MethodInfo method = script.GetType ().GetMethod (target [1]);
 			int first = range == null ? 0 : int.Parse (range [0]), last = range == null ? 0 : int.Parse (range [range.Length - 1]);
+			Component holder = field.Length < 2 ? null : Script (field [0]);
+			object value = holder == null ? null : holder.GetType ().GetField (field [1]).GetValue (holder);
 			for (int n = first; n <= last; n++) {
-				object held = field.Length < 2 ? null : Script (field [0]).GetType ().GetField (field [1]).GetValue (Script (field [0]));
-				if (held is Array array)
-					held = array.GetValue (n);
+				object held = value is Array array ? array.GetValue (n) : value;
 				GameObject obj = held is Component component ? component.gameObject : held as GameObject ?? Child (target [1], Page (buttons [i, 0]).transform);
 				object[] argument = range == null ? null : new object[] { n };
 				Buttons [handler [0] + (range == null ? "" : " " + n)] = new Wired {
