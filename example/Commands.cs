@@ -118,7 +118,7 @@ public static class Commands
 		if (MyGameConstants.inVersusMode || entry.gameObject.activeInHierarchy)
 			Console.WriteLine ("versus: bet " + entry.betAmountText.text + ", reward " + entry.rewardAmountText.text + (!MyGameConstants.inVersusMode ? ""
 				: ", steps you " + UIManager.Instance.youStepsText.text + ", computer " + UIManager.Instance.cpuStepsText.text
-				+ (GamePlayManagerScript.Instance.yourTurnText.transform.position.x > 100f ? ", your turn" : "")));
+				+ (GameScene.Shown (GamePlayManagerScript.Instance.yourTurnText.gameObject) && GamePlayManagerScript.Instance.yourTurnText.transform.position.x > 100f ? ", your turn" : "")));
 		Console.WriteLine ("status: " + GamePlayManagerScript.Instance.gameStatus);
 		Console.WriteLine ("toast: " + UIManager.Instance.CustomToastText.text);
 		string[] codes = (string[])typeof (MenuPageAnimationScript).GetField ("languageCodes", BindingFlags.NonPublic | BindingFlags.Instance)

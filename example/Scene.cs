@@ -3,7 +3,8 @@
  * scripts, the pages and popups of LoadingDataScript with their page scripts (pages start
  * inactive), and the world (World.cs). Every other inspector field left unassigned gets a blank
  * placeholder of its type, arrays at the length the scripts index; a placeholder that the UI of a
- * page shows (a text, a button) sits on that page. Each button is wired to the handler it calls,
+ * page shows (a text, a button) sits on that page, under the panel or button that the game shows it
+ * with, and a text that two scripts hold for one place is one text. Each button is wired to the handler it calls,
  * and the language page's dropdown holds the language names. The scene is built under an
  * inactive root and woken at once, so every Awake sees its fields set.
  */
@@ -222,7 +223,6 @@ public static class GameScene
 	/// </summary>
 	static readonly string[,] pageFields = {
 		{ "dailyBonusPopup", "UIManager.dayEffects UIManager.totalGoldText UIManager.totalKeysText UIManager.totalShieldText" },
-		{ "menuPage", "UIManager.menuTotalGold" },
 		{ "gamePlayPage", "UIManager.gamePlayStepsCount UIManager.gamePlayGoldCount UIManager.gamePlayHintBtnGlow UIManager.gamePlayHintBtnImage "
 			+ "UIManager.gamePlayHintTextValue UIManager.currentLevelValue UIManager.levelUpValue UIManager.levelFillImages "
 			+ "UIManager.levelFillImageEffect UIManager.tutorialObj" },
@@ -230,9 +230,7 @@ public static class GameScene
 		{ "preLevelFailPage", "UIManager.preLevelFailTotalKeysValue UIManager.preLevelFailTotalShieldsValue" },
 		{ "settingsPage", "UIManager.tickMark UIManager.soundOnGreen UIManager.soundOffGreen UIManager.vibrateTickMark "
 			+ "UIManager.vibrateOnGreen UIManager.vibrateOffGreen UIManager.settingsPageAllUI" },
-		{ "levelFailPage", "UIManager.levelFailCurrentGoldText UIManager.watchVideoRewardBtnTexts" },
 		{ "pausePage", "UIManager.pausePageAllUI UIManager.pausePageFooter" },
-		{ "upgradePage", "UIManager.upgradePageTotalGoldText" },
 		{ "gamePlayUnlockingCharacterPage", "UIManager.charUnlockPageImage UIManager.cageCharacterNames UIManager.cageCharacterPowers" },
 		{ "firstFreeGiftPopup", "UIManager.firstFreeGiftTimerText" },
 		{ "charUnlockFreeGiftPopup", "UIManager.charUnlockFreeGiftTimerText" },
@@ -252,6 +250,27 @@ public static class GameScene
 		{ "subscriptionPopup", "UIManager.subscriptionWeeklyCost UIManager.subscriptionMonthlyCost UIManager.subscriptionYearlyCost" },
 		{ "specialPackOfGold", "UIManager.specialPackGoldCost" },
 		{ "needMoreGoldPopup", "UIManager.needMoreGoldCoinsText" },
+	};
+
+	/// <summary>
+	/// The texts and buttons that the game shows and hides with a panel or a button, as the code
+	/// that shows them tells: that object's field, the fields under it.
+	/// </summary>
+	static readonly string[,] underFields = {
+		{ "CardsManagerScript.animImage", "CardsManagerScript.claimBtnSet CardsManagerScript.okBtnSet CardsManagerScript.rewardGoldtext" },
+		{ "CardsManagerScript.lockedCardStatusImage", "CardsManagerScript.stepsCountText CardsManagerScript.lockedRewardGoldText CardsManagerScript.allCharNameTexts" },
+		{ "CardsManagerScript.backgroundImage", "CardsManagerScript.animPageTotalGold" },
+		{ "UpgradeManagerScript.buyBtn", "UpgradeManagerScript.CharCostText" },
+		{ "LevelFailPageScript.surpassedText", "LevelFailPageScript.percentText" },
+		{ "UIManager.watchVideoRewardBtn", "UIManager.watchVideoRewardBtnTexts" },
+		{ "SpinWheelControllerScript.spinBtn", "SpinWheelControllerScript.spinBtnText SpinWheelControllerScript.spinBtnTimerText" },
+	};
+
+	/// <summary>Texts that two scripts hold for one place on the screen: the text's field, the other field that points to it.</summary>
+	static readonly string[,] sameTexts = {
+		{ "UpgradeManagerScript.totalGoldText", "UIManager.upgradePageTotalGoldText" },
+		{ "LevelFailPageScript.currentGoldText", "UIManager.levelFailCurrentGoldText" },
+		{ "MenuPageAnimationScript.menuTotalGold", "UIManager.menuTotalGold" },
 	};
 
 	/// <summary>Texts that follow the language: page, key.</summary>
@@ -320,10 +339,21 @@ public static class GameScene
 			if (buttons [i, 2] != "")
 				places [buttons [i, 2]] = Page (buttons [i, 0]).transform;
 		FillPlaceholders (Root.transform, places);
-		// The timed characters' buy button, timer and unlock text sit on their character's panel.
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < sameTexts.GetLength (0); i++) {
+			string[] other = sameTexts [i, 1].Split ('.');
+			Component script = Script (other [0]);
+			script.GetType ().GetField (other [1]).SetValue (script, Field (sameTexts [i, 0]));
+		}
+		for (int i = 0; i < underFields.GetLength (0); i++)
+			foreach (string key in underFields [i, 1].Split (' '))
+				foreach (object part in Field (key) as Array ?? new [] { Field (key) })
+					Place (part).SetParent (Place (Field (underFields [i, 0])), false);
+		// The timed characters' buy button (with its cost), timer and unlock text sit on their character's panel.
+		for (int i = 0; i < 3; i++) {
 			foreach (Component part in new Component[] { upgrade.singlecharacterBuyBtns [i].transform, upgrade.CharTimerText [i], upgrade.charUnlockAfterText [i] })
 				part.transform.SetParent (upgrade.allCharacters [9 + i].transform, false);
+			upgrade.singlecharacterBuyCosts [i].transform.SetParent (upgrade.singlecharacterBuyBtns [i].transform, false);
+		}
 		WireButtons ();
 		LanguageDropdown (Loading.changeLanguagePage.GetComponent<SelectLanguageHandler> ().dropDownListMultiLanguage);
 		VersusModeResultsPageScript results = Loading.versusModeResultsPage.GetComponent<VersusModeResultsPageScript> ();
@@ -359,17 +389,26 @@ public static class GameScene
 
 	static Component Script (string type) => Root.GetComponentsInChildren (typeof (UIManager).Assembly.GetType (type), true) [0];
 
+	/// <summary>The value of a field of the scene's scripts: "Script.field".</summary>
+	static object Field (string key)
+	{
+		string[] parts = key.Split ('.');
+		Component script = Script (parts [0]);
+		return script.GetType ().GetField (parts [1]).GetValue (script);
+	}
+
+	static Transform Place (object obj) => obj is Component component ? component.transform : ((GameObject)obj).transform;
+
 	/// <summary>Wires each button of the table to its handler, on the object a script holds or on one of its own.</summary>
 	static void WireButtons ()
 	{
 		for (int i = 0; i < buttons.GetLength (0); i++) {
 			string[] handler = buttons [i, 1].Split (' '), range = handler.Length > 1 ? handler [1].Split ('-') : null;
-			string[] target = handler [0].Split ('.'), field = buttons [i, 2].Split ('.');
+			string[] target = handler [0].Split ('.');
 			Component script = Script (target [0]);
 			MethodInfo method = script.GetType ().GetMethod (target [1]);
 			int first = range == null ? 0 : int.Parse (range [0]), last = range == null ? 0 : int.Parse (range [range.Length - 1]);
-			Component holder = field.Length < 2 ? null : Script (field [0]);
-			object value = holder == null ? null : holder.GetType ().GetField (field [1]).GetValue (holder);
+			object value = buttons [i, 2] == "" ? null : Field (buttons [i, 2]);
 			for (int n = first; n <= last; n++) {
 				object held = value is Array array ? array.GetValue (n) : value;
 				GameObject obj = held is Component component ? component.gameObject : held as GameObject ?? Child (target [1], Page (buttons [i, 0]).transform);

@@ -2545,6 +2545,7 @@ public class UIManager : MonoBehaviour
     {
         MyGameConstants.LevelFailPage.SetActive (true);                                 // On level fail page
         MyGameConstants.UnlockAllCharactersPopup.SetActive (false);                     // Off unlock all characters popup
+        MyGameConstants.showingUnlockAll = false;
 
         // Buying product
         if (PluginManager.Instance)     // If present
@@ -2560,6 +2561,7 @@ public class UIManager : MonoBehaviour
     {
         MyGameConstants.LevelFailPage.SetActive (true);                                 // On level fail page
         MyGameConstants.UnlockAllCharactersPopup.SetActive (false);                     // Off unlock all characters popup
+        MyGameConstants.showingUnlockAll = false;
     }
 
     /// <summary>

@@ -63,12 +63,14 @@ public class RewardTests : GameTest
 		CardsManagerScript cards = GameScene.Loading.achievementsPage.GetComponent<CardsManagerScript> ();
 		Run ("click UIManager.Menu_CardsBtn_Click");
 		Assert.True (cards.allGlowImages [0].activeSelf);
+		Assert.Contains ("not on the screen", Printed.By ("click CardsManagerScript.ClaimBtnClick"));
 
 		Run ("click CardsManagerScript.UnlockedCardClick 0", "wait 1");
 		Assert.Equal ("100", cards.rewardGoldtext.text);
 		Run ("click CardsManagerScript.ClaimBtnClick", "wait 1.5");
 		Assert.Equal (600, Data.TotalGold);
-		Assert.Contains ("animPageTotalGold 600", Screen);
+		Assert.Contains ("totalGoldText 600", Screen);
+		Assert.Contains ("not on the screen", Printed.By ("click CardsManagerScript.ClaimBtnClick"));
 		Assert.Equal (2, Data.CardsStatus [0]);
 		Assert.False (cards.allGlowImages [0].activeSelf);
 
@@ -79,5 +81,7 @@ public class RewardTests : GameTest
 		Assert.Contains ("not on the screen", Printed.By ("click CardsManagerScript.ClaimBtnClick"));
 		Assert.Equal (0, Data.CardsStatus [1]);
 		Assert.Equal (600, Data.TotalGold);
+		Run ("click CardsManagerScript.LockedCardStatus_OK_Btn_Click");
+		Assert.DoesNotContain ("stepsCountText", Screen);
 	}
 }

@@ -231,7 +231,7 @@ public class RunTests : GameTest
 		Assert.Contains ("currentGoldText " + earned, Screen);
 		Run ("click UIManager.LevelFail_2X_Click", "wait 3", "click UIManager.LevelFail_2X_Click");
 		Assert.Equal (gold + 2 * earned, Data.TotalGold);
-		Assert.Contains ("levelFailCurrentGoldText " + 2 * earned, Screen);
+		Assert.Contains ("currentGoldText " + 2 * earned, Screen);
 		Assert.Contains ("not on the screen", Printed.By ("click UIManager.LevelFail_WatchVideoReward_Click"));
 		Assert.True (Shown (MyGameConstants.ratePopup));
 		Assert.Contains ("OpenURL: https://play.example/store/apps/details?id=com.example.game", Printed.By ("click UIManager.RatePopupRateBtnClick"));
@@ -244,6 +244,36 @@ public class RunTests : GameTest
 		Run ("click UIManager.LevelFail_Restart_Click");
 		Assert.True (Shown (MyGameConstants.MenuPage));
 		Assert.Equal (steps, Data.BestSteps);
+	}
+
+	[Fact]
+	public void EachLevelFailPageShowsItsOwnRunAndAfterTheUnlockAllOfferTheSixthShowsItsPack ()
+	{
+		PlayerPrefs.SetInt ("DieCount", 1);
+		Play (() => PlayerPrefs.SetInt ("LevelfailPageReachedCount", 4));
+		Die ();
+		int earned = MyGameConstants.currentGoldEarned;
+		Run ("wait 2", "click UIManager.PreLevelFailClose_Click", "click UIManager.LevelFail_2X_Click", "wait 1");
+		string shown = Screen;
+		Assert.Contains ("currentGoldText " + 2 * earned, shown);
+		Assert.Matches ("percentText [0-9.]+%", shown);
+		Assert.DoesNotContain ("watchVideoRewardBtnTexts", shown);
+		Run ("wait 2");
+		Assert.True (Shown (MyGameConstants.UnlockAllCharactersPopup));
+		Run ("click UIManager.UnlockAllCharacters_CloseBtn_Click");
+
+		Data.BestSteps = 1000;
+		Run ("click UIManager.LevelFail_Restart_Click", "wait 2", "click UIManager.Menu_TapToPlay_Click", "wait 1");
+		Die ();
+		Run ("wait 4", "click UIManager.PreLevelFailClose_Click", "wait 1");
+		shown = Screen;
+		Assert.Contains ("currentGoldText " + MyGameConstants.currentGoldEarned + " ", shown);
+		Assert.DoesNotContain ("percentText", shown);
+		Assert.Contains ("watchVideoRewardBtnTexts", shown);
+		Run ("click UIManager.LevelFail_WatchVideoReward_Click");
+		Assert.DoesNotContain ("watchVideoRewardBtnTexts", Screen);
+		Run ("wait 1.5");
+		Assert.True (Shown (MyGameConstants.keys10Pack));
 	}
 
 	// ---- 5. hints, pause ----

@@ -104,6 +104,7 @@ public class VersusTests : GameTest
 		foreach (string text in new [] { "titleWonText You won", "playerStepsText 11", "opponentStepsText 10", "playerEarnedGoldText 2000" })
 			Assert.Contains (text, shown);
 		Assert.DoesNotContain ("You lost", shown);
+		Assert.DoesNotContain ("your turn", shown);
 
 		string printed = Printed.By ("click UIManager.VersusMode_Rate_Click", "click UIManager.VersusMode_TwitterShare_Click", "click UIManager.VersusMode_InstaShare_Click");
 		Assert.Contains ("OpenURL: ", printed);
