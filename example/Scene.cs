@@ -223,15 +223,11 @@ public static class GameScene
 	/// </summary>
 	static readonly string[,] pageFields = {
 		{ "dailyBonusPopup", "UIManager.dayEffects UIManager.totalGoldText UIManager.totalKeysText UIManager.totalShieldText" },
-		{ "gamePlayPage", "UIManager.gamePlayStepsCount UIManager.gamePlayGoldCount UIManager.gamePlayHintBtnGlow UIManager.gamePlayHintBtnImage "
-			+ "UIManager.gamePlayHintTextValue UIManager.currentLevelValue UIManager.levelUpValue UIManager.levelFillImages "
-			+ "UIManager.levelFillImageEffect UIManager.tutorialObj" },
-		{ "cameraTutorial", "UIManager.arrowImage UIManager.handImage UIManager.tutorialTexts" },
+		{ "gamePlayPage", "UIManager.gamePlayStepsCount UIManager.gamePlayGoldCount UIManager.gamePlayHintTextValue UIManager.currentLevelValue "
+			+ "UIManager.levelUpValue UIManager.levelFillImages" },
+		{ "cameraTutorial", "UIManager.tutorialTexts" },
 		{ "preLevelFailPage", "UIManager.preLevelFailTotalKeysValue UIManager.preLevelFailTotalShieldsValue" },
-		{ "settingsPage", "UIManager.tickMark UIManager.soundOnGreen UIManager.soundOffGreen UIManager.vibrateTickMark "
-			+ "UIManager.vibrateOnGreen UIManager.vibrateOffGreen UIManager.settingsPageAllUI" },
-		{ "pausePage", "UIManager.pausePageAllUI UIManager.pausePageFooter" },
-		{ "gamePlayUnlockingCharacterPage", "UIManager.charUnlockPageImage UIManager.cageCharacterNames UIManager.cageCharacterPowers" },
+		{ "gamePlayUnlockingCharacterPage", "UIManager.cageCharacterNames UIManager.cageCharacterPowers" },
 		{ "firstFreeGiftPopup", "UIManager.firstFreeGiftTimerText" },
 		{ "charUnlockFreeGiftPopup", "UIManager.charUnlockFreeGiftTimerText" },
 		{ "shopPage", "UIManager.buyTexts UIManager.shopPageTotalGoldText UIManager.shopTotalKeysText UIManager.shopTotalShieldText" },

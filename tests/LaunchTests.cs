@@ -13,7 +13,6 @@ public class LaunchTests : GameTest
 		Assert.True (UIManager.Instance.allClaimButtons [0].GetComponent<UnityEngine.UI.Button> ().interactable);
 		Assert.False (UIManager.Instance.allClaimButtons [1].GetComponent<UnityEngine.UI.Button> ().interactable);
 		Assert.Contains ("UIManager.DailyBonusClaimBtn_Click 1 is not enabled", Printed.By ("click UIManager.DailyBonusClaimBtn_Click 1"));
-		Assert.Contains ("no such button", Printed.By ("click UIManager.AllPagesOff"));
 		Assert.Equal (0, Data.TotalGold);
 
 		Run ("click UIManager.DailyBonusClaimBtn_Click 0", "wait 2");

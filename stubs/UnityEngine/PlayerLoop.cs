@@ -26,7 +26,6 @@ namespace UnityEngine
         static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, double due)> destroyQueue = new List<(Object, double)>();
         static HashSet<(Collider, Collider)> overlaps = new HashSet<(Collider, Collider)>();
-        static double fixedAccumulator;
         static long invokeSeq;
         static bool anyDestroyed;
 
@@ -43,24 +42,16 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            Time.unscaled += FrameStep;
-            Time.dt = FrameTime * Time.timeScale;
-            Time.now += FrameStep * Time.timeScale;
+            Time.now += FrameStep;
             Input.BeginFrame();
             RunStarts();
-            fixedAccumulator += Time.dt;
-            while (Time.fixedDeltaTime > 0 && fixedAccumulator >= Time.fixedDeltaTime - 1e-7)
-            {
-                fixedAccumulator -= Time.fixedDeltaTime;
-                Time.inFixed = true;
-                try { CallAll("FixedUpdate"); } finally { Time.inFixed = false; }
-                CheckTriggers();
-            }
+            CallAll("FixedUpdate");
+            CheckTriggers();
             RunStarts();
             CallAll("Update");
             RunInvokes();
             RunCoroutines();
-            foreach (var a in animations.ToArray()) if (!a.destroyed) a.Advance(Time.dt);
+            foreach (var a in animations.ToArray()) if (!a.destroyed) a.Advance(Time.deltaTime);
             CallAll("LateUpdate");
             RunDestroys();
             Input.EndFrame();
@@ -93,7 +84,6 @@ namespace UnityEngine
             }
             objects.Clear(); behaviours.Clear(); colliders.Clear(); animations.Clear(); startQueue.Clear();
             coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); overlaps.Clear();
-            fixedAccumulator = 0;
             Time.ResetClock();
             Input.Clear();
             Physics.pointerTarget = null;
@@ -343,18 +333,14 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal static double now, unscaled;
-        internal static float dt = PlayerLoop.FrameTime;
-        internal static bool inFixed;
+        internal static double now;
 
-        public static float deltaTime => inFixed ? fixedDeltaTime : dt;
-        public static float fixedDeltaTime => PlayerLoop.FrameTime;
-        public static float timeScale => 1f;
+        public static float deltaTime => PlayerLoop.FrameTime;
         public static int frameCount { get; internal set; }
 
         internal static void ResetClock()
         {
-            now = unscaled = 0; dt = PlayerLoop.FrameTime; inFixed = false; frameCount = 0;
+            now = 0; frameCount = 0;
         }
     }
 

@@ -53,7 +53,6 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public string text;
-            public Sprite image;
         }
 
         int current;
