@@ -218,7 +218,7 @@ public static class GameScene
 	};
 
 	/// <summary>
-	/// The other objects of the managers' scripts that sit on a page, by their fields' comments and
+	/// The other texts of the managers' scripts, and arrays of objects of which one shows, that sit on a page, by their fields' comments and
 	/// the handlers that show them: page, fields. The fields of a page's own script sit on its page.
 	/// </summary>
 	static readonly string[,] pageFields = {
