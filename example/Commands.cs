@@ -104,21 +104,23 @@ public static class Commands
 		// Each page's object bears the name of its LoadingDataScript field.
 		GameObject[] pages = typeof (LoadingDataScript).GetFields ().Where (f => f.FieldType == typeof (GameObject))
 			.Select (f => (GameObject)f.GetValue (GameScene.Loading)).Where (page => page.activeInHierarchy).ToArray ();
+		List<(string name, GameObject[] objects)> arrays = ObjectArrays ();
 		GameData data = GameDataHandler.Instance.GameData;
 		Console.WriteLine ("pages: " + string.Join (", ", pages.Select (page => page.name)));
 		foreach (GameObject page in pages) {
 			List<string> seen = page.GetComponentsInChildren<Text> ().Where (t => t.text != "" && GameScene.Shown (t.gameObject))
-				.Select (t => t.name.Substring (t.name.IndexOf ('.') + 1) + " " + t.text).Concat (OneShown (page)).ToList ();
+				.Select (t => t.name.Substring (t.name.IndexOf ('.') + 1) + " " + t.text).Concat (OneShown (page, arrays)).ToList ();
 			if (seen.Count > 0)
 				Console.WriteLine ("  " + page.name + ": " + string.Join (" | ", seen));
 		}
 		Console.WriteLine ("gold " + data.TotalGold + ", keys " + data.TotalKeys + ", shields " + data.TotalShields + ", hints " + data.TotalHints);
 		Console.WriteLine ("run: steps " + MyGameConstants.currentSteps + ", gold " + MyGameConstants.currentGoldEarned);
 		VersusModeEntryPopupScript entry = GameScene.Loading.versusModeEntryPage.GetComponent<VersusModeEntryPopupScript> ();
+		GameObject sign = GamePlayManagerScript.Instance.yourTurnText;
 		if (MyGameConstants.inVersusMode || entry.gameObject.activeInHierarchy)
 			Console.WriteLine ("versus: bet " + entry.betAmountText.text + ", reward " + entry.rewardAmountText.text + (!MyGameConstants.inVersusMode ? ""
 				: ", steps you " + UIManager.Instance.youStepsText.text + ", computer " + UIManager.Instance.cpuStepsText.text
-				+ (GameScene.Shown (GamePlayManagerScript.Instance.yourTurnText.gameObject) && GamePlayManagerScript.Instance.yourTurnText.transform.position.x > 100f ? ", your turn" : "")));
+				+ (GameScene.Shown (sign) && sign.transform.position.x > 100f ? ", your turn" : "")));
 		Console.WriteLine ("status: " + GamePlayManagerScript.Instance.gameStatus);
 		Console.WriteLine ("toast: " + UIManager.Instance.CustomToastText.text);
 		string[] codes = (string[])typeof (MenuPageAnimationScript).GetField ("languageCodes", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -129,19 +131,26 @@ public static class Commands
 		Console.WriteLine (World.FailObjectsAndEffects ());
 	}
 
+	/// <summary>The arrays of objects that the scene's scripts hold, by field name.</summary>
+	static List<(string name, GameObject[] objects)> ObjectArrays ()
+	{
+		List<(string, GameObject[])> arrays = new List<(string, GameObject[])> ();
+		foreach (MonoBehaviour script in GameScene.Root.GetComponentsInChildren<MonoBehaviour> (true))
+			foreach (FieldInfo field in script.GetType ().GetFields ())
+				if (field.GetValue (script) is UnityEngine.Object[] array && array.Length > 1)
+					arrays.Add ((field.Name, array.Select (o => o is Component c ? c.gameObject : o as GameObject).ToArray ()));
+		return arrays;
+	}
+
 	/// <summary>
 	/// The arrays of a page's objects of which one alone is shown (the character, the tick mark,
 	/// the tutorial's text, the day's effect): the field and that index.
 	/// </summary>
-	static IEnumerable<string> OneShown (GameObject page)
+	static IEnumerable<string> OneShown (GameObject page, List<(string name, GameObject[] objects)> arrays)
 	{
 		HashSet<Transform> under = new HashSet<Transform> (page.GetComponentsInChildren<Transform> (true));
-		foreach (MonoBehaviour script in GameScene.Root.GetComponentsInChildren<MonoBehaviour> (true))
-			foreach (FieldInfo field in script.GetType ().GetFields ())
-				if (field.GetValue (script) is UnityEngine.Object[] array && array.Length > 1) {
-					GameObject[] objects = array.Select (o => o is Component c ? c.gameObject : o as GameObject).ToArray ();
-					if (objects.All (o => o != null && under.Contains (o.transform)) && objects.Count (GameScene.Shown) == 1)
-						yield return field.Name + " " + Array.FindIndex (objects, GameScene.Shown);
-				}
+		foreach ((string name, GameObject[] objects) in arrays)
+			if (objects.All (o => o != null && under.Contains (o.transform)) && objects.Count (GameScene.Shown) == 1)
+				yield return name + " " + Array.FindIndex (objects, GameScene.Shown);
 	}
 }

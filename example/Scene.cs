@@ -335,15 +335,16 @@ public static class GameScene
 			if (buttons [i, 2] != "")
 				places [buttons [i, 2]] = Page (buttons [i, 0]).transform;
 		FillPlaceholders (Root.transform, places);
-		for (int i = 0; i < sameTexts.GetLength (0); i++) {
-			string[] other = sameTexts [i, 1].Split ('.');
-			Component script = Script (other [0]);
-			script.GetType ().GetField (other [1]).SetValue (script, Field (sameTexts [i, 0]));
+		for (int i = 0; i < sameTexts.GetLength (0); i++)
+			Field (sameTexts [i, 1], out Component script).SetValue (script, Value (sameTexts [i, 0]));
+		for (int i = 0; i < underFields.GetLength (0); i++) {
+			Transform panel = Place (Value (underFields [i, 0]));
+			foreach (string key in underFields [i, 1].Split (' ')) {
+				object value = Value (key);
+				foreach (object part in value as Array ?? new [] { value })
+					Place (part).SetParent (panel, false);
+			}
 		}
-		for (int i = 0; i < underFields.GetLength (0); i++)
-			foreach (string key in underFields [i, 1].Split (' '))
-				foreach (object part in Field (key) as Array ?? new [] { Field (key) })
-					Place (part).SetParent (Place (Field (underFields [i, 0])), false);
 		// The timed characters' buy button (with its cost), timer and unlock text sit on their character's panel.
 		for (int i = 0; i < 3; i++) {
 			foreach (Component part in new Component[] { upgrade.singlecharacterBuyBtns [i].transform, upgrade.CharTimerText [i], upgrade.charUnlockAfterText [i] })
@@ -385,13 +386,15 @@ public static class GameScene
 
 	static Component Script (string type) => Root.GetComponentsInChildren (typeof (UIManager).Assembly.GetType (type), true) [0];
 
-	/// <summary>The value of a field of the scene's scripts: "Script.field".</summary>
-	static object Field (string key)
+	/// <summary>A field of the scene's scripts, "Script.field", and the script that holds it.</summary>
+	static FieldInfo Field (string key, out Component script)
 	{
 		string[] parts = key.Split ('.');
-		Component script = Script (parts [0]);
-		return script.GetType ().GetField (parts [1]).GetValue (script);
+		script = Script (parts [0]);
+		return script.GetType ().GetField (parts [1]);
 	}
+
+	static object Value (string key) => Field (key, out Component script).GetValue (script);
 
 	static Transform Place (object obj) => obj is Component component ? component.transform : ((GameObject)obj).transform;
 
@@ -404,7 +407,7 @@ public static class GameScene
 			Component script = Script (target [0]);
 			MethodInfo method = script.GetType ().GetMethod (target [1]);
 			int first = range == null ? 0 : int.Parse (range [0]), last = range == null ? 0 : int.Parse (range [range.Length - 1]);
-			object value = buttons [i, 2] == "" ? null : Field (buttons [i, 2]);
+			object value = buttons [i, 2] == "" ? null : Value (buttons [i, 2]);
 			for (int n = first; n <= last; n++) {
 				object held = value is Array array ? array.GetValue (n) : value;
 				GameObject obj = held is Component component ? component.gameObject : held as GameObject ?? Child (target [1], Page (buttons [i, 0]).transform);

@@ -122,7 +122,7 @@ public class VersusTests : GameTest
 	}
 
 	/// <summary>The line of show's rows that holds the player's tile.</summary>
-	static string PlayersRow () => Printed.By ("show").Split ('\n').Single (l => l.StartsWith ("row ") && l.Contains ('@'));
+	static string PlayersRow () => Screen.Split ('\n').Single (l => l.StartsWith ("row ") && l.Contains ('@'));
 
 	[Fact]
 	public void AStepAsideStaysInTheRowAndAfterTwoTheComputerWinsAtTheTreasureBox ()
