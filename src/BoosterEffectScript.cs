@@ -8,8 +8,8 @@ public class BoosterEffectScript : MonoBehaviour {
 
 	public Material boosterTileMaterial;
 
-	private Color boosterColor_1 = new Color(0,191,27,0.15f);
-	private Color boosterColor_2 = new Color(0,191,27,0.3f);
+	private Color boosterColor_1 = new Color(0,191/255f,27/255f,0.15f);
+	private Color boosterColor_2 = new Color(0,191/255f,27/255f,0.3f);
 
 	void OnEnable()
 	{

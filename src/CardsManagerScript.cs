@@ -214,6 +214,7 @@ public class CardsManagerScript : MonoBehaviour
 
     public void ClaimBtnClick()
     {
+        claimBtnSet.transform.localScale = Vector3.zero;
         collectingEffect.SetActive(true);
         MyGameConstants.AddGold(RewardGold[currentCardNum], true);
         UIManager.Instance.ShowGoldAddingEffect(animPageTotalGold, RewardGold[currentCardNum]);

@@ -2366,7 +2366,7 @@ public class GamePlayManagerScript : MonoBehaviour
         {
             if (MyGameConstants.inVersusMode && !playerChance)
             {
-                iTween.MoveTo(opponentPlayChar, iTween.Hash("Y", (currentPlayer.transform.position.y + 3f), "Z", (currentPlayer.transform.position.z - 8f), "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "HammerPullDownAnim", "oncompletetarget", gameObject));
+                iTween.MoveTo(opponentPlayChar, iTween.Hash("Y", (opponentPlayer.transform.position.y + 3f), "Z", (opponentPlayer.transform.position.z - 8f), "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "HammerPullDownAnim", "oncompletetarget", gameObject));
                 iTween.RotateTo(opponentPlayChar, iTween.Hash("Z", -180, "time", 0.5f, "easetype", iTween.EaseType.linear));
             }
             else
@@ -2535,10 +2535,10 @@ public class GamePlayManagerScript : MonoBehaviour
         else if (movingPath == MovingPath.MoveLeft)
         {
 
-            iTween.MoveFrom(fireBall, iTween.Hash("X", (currentPlayer.transform.position.z - 35f), "time", 1, "easetype", iTween.EaseType.linear));
+            iTween.MoveFrom(fireBall, iTween.Hash("X", (currentPlayer.transform.position.x - 35f), "time", 1, "easetype", iTween.EaseType.linear));
             if (!MyGameConstants.doNotKillPlayer)
             {
-                iTween.MoveTo(playerChar, iTween.Hash("X", (currentPlayer.transform.position.z + 35f), "time", 1, "delay", 1, "easetype", iTween.EaseType.linear));
+                iTween.MoveTo(playerChar, iTween.Hash("X", (currentPlayer.transform.position.x + 35f), "time", 1, "delay", 1, "easetype", iTween.EaseType.linear));
             }
         }
     }
@@ -2573,7 +2573,7 @@ public class GamePlayManagerScript : MonoBehaviour
         else if (movingPath == MovingPath.MoveLeft)
         {
 
-            iTween.MoveFrom(cyclone, iTween.Hash("X", currentPlayer.transform.position.z - 10f, "time", 1.5f, "easetype", iTween.EaseType.linear));
+            iTween.MoveFrom(cyclone, iTween.Hash("X", currentPlayer.transform.position.x - 10f, "time", 1.5f, "easetype", iTween.EaseType.linear));
         }
 
         if (!MyGameConstants.doNotKillPlayer)
@@ -2643,7 +2643,7 @@ public class GamePlayManagerScript : MonoBehaviour
             iTween.MoveFrom(rollingBall, iTween.Hash("X", currentPlayer.transform.position.x - 25f, "time", 1f, "easetype", iTween.EaseType.linear));
             if (!MyGameConstants.doNotKillPlayer)
             {
-                iTween.MoveTo(playerChar, iTween.Hash("X", currentPlayer.transform.position.z + 25f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.linear));
+                iTween.MoveTo(playerChar, iTween.Hash("X", currentPlayer.transform.position.x + 25f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.linear));
             }
         }
         if (!MyGameConstants.doNotKillPlayer)
@@ -2709,7 +2709,7 @@ public class GamePlayManagerScript : MonoBehaviour
             iTween.MoveFrom(fireWheel, iTween.Hash("X", currentPlayer.transform.position.x - 25f, "time", 1f, "easetype", iTween.EaseType.linear));
             if (!MyGameConstants.doNotKillPlayer)
             {
-                iTween.MoveTo(playerChar, iTween.Hash("X", currentPlayer.transform.position.z + 25f, "time", 0.75f, "delay", 1.0f, "easetype", iTween.EaseType.linear));
+                iTween.MoveTo(playerChar, iTween.Hash("X", currentPlayer.transform.position.x + 25f, "time", 0.75f, "delay", 1.0f, "easetype", iTween.EaseType.linear));
             }
         }
 
@@ -3725,6 +3725,7 @@ public class GamePlayManagerScript : MonoBehaviour
         cage.SetActive(false);
         woodenCage.SetActive(false);
         hammer.SetActive(false);
+        trap.SetActive(false);
         spikeBall.SetActive(false);
         fireBall.SetActive(false);
         prison.SetActive(false);

@@ -160,7 +160,7 @@ public class MyGameConstants : MonoBehaviour
 			return PlayerPrefs.GetInt(CurrentPlayerIndex, 0);
 		}
 		set{
-			PlayerPrefs.SetInt(CurrentPlayerIndex, currentPlayerIndex);
+			PlayerPrefs.SetInt(CurrentPlayerIndex, value);
 		}
 	}
 	public static int GetHighestSteps()

@@ -1,8 +1,8 @@
 /*
  * Plays character animations on the attached legacy Animation component and chains them with
  * Invoke. CallIdleAnim reschedules itself after each clip, so action animations cancel any pending
- * idle call first and then schedule idle or the next chained clip. Die and hanging clips schedule
- * nothing and hold until another call.
+ * idle call first and then schedule idle or the next chained clip. Die and hanging clips cancel
+ * every pending call, schedule nothing and hold until another call.
  */
 using UnityEngine;
 
@@ -58,8 +58,7 @@ public class PlayerController : MonoBehaviour
 
     public void CallDieAnim()
     {
-        if (IsInvoking("CallIdleAnim"))
-            CancelInvoke("CallIdleAnim");
+        CancelInvoke();
 
         tempDieValue = Random.Range(0, dieClip.Length); 
         CallAnimations(dieClip[tempDieValue], false, 1f);
@@ -164,8 +163,7 @@ public class PlayerController : MonoBehaviour
     
      public void CallHangingAnimation()
      {
-         if (IsInvoking("CallIdleAnim"))
-            CancelInvoke("CallIdleAnim");
+        CancelInvoke();
         int temp = Random.Range(0, hangingClip.Length);
         CallAnimations(hangingClip[temp], true, 1f);
      }

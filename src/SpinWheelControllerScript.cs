@@ -314,6 +314,7 @@ public class SpinWheelControllerScript : MonoBehaviour
 
 	public void RewardClaimClick()
 	{
+		rewardClaimBtn.SetActive(false);
 		if (spinWheel.transform.localEulerAngles.z >= 22f && spinWheel.transform.localEulerAngles.z < 67f)
 		{
 			MyGameConstants.AddShield(1, true);

@@ -16,6 +16,7 @@ public class ThemeController : MonoBehaviour
 
     private GameObject[] basicThemeAllTiles;
     private GameObject[] intermediateThemeAllTiles;
+    private GameObject[] expertThemeAllTiles;
     private GameObject[] twoColumnThemeAllTiles;
     private GameObject[] twoColumnThemeEasyModeAllTiles;
     private GameObject[] versusThemeAllTiles;
@@ -96,7 +97,10 @@ public class ThemeController : MonoBehaviour
         }
         else if (MyGameConstants.themeType == ThemeType.ExpertTheme)
         {
-            expertThemeTilesId = new int[intermediateThemeAllTiles.Length];
+            GetExpertThemeIndex();
+
+            expertThemeAllTiles = GamePlayManagerScript.Instance.expertThemes[(int)MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
+            expertThemeTilesId = new int[expertThemeAllTiles.Length];
             RenamingAllTilesInATheme();
             MyGameConstants.currentColumnsInTheme = 3;
             tempExpertTileValue = new int[(expertThemeTilesId.Length / MyGameConstants.currentColumnsInTheme)];
@@ -212,9 +216,9 @@ public class ThemeController : MonoBehaviour
         }
         else if (MyGameConstants.themeType == ThemeType.ExpertTheme)
         {
-            for (int j = 0; j < basicThemeAllTiles.Length; j++)
+            for (int j = 0; j < expertThemeAllTiles.Length; j++)
             {
-                intermediateThemeAllTiles[j].name = j.ToString();
+                expertThemeAllTiles[j].name = j.ToString();
             }
         }
         else if (MyGameConstants.themeType == ThemeType.TwoColumnTheme)
@@ -269,7 +273,7 @@ public class ThemeController : MonoBehaviour
     {
         for (int i = 0; i < GamePlayManagerScript.Instance.expertThemes.Length; i++)
         {
-            if (MyGameConstants.currentThemeName == "TwoColumnEasyMode_" + i)
+            if (MyGameConstants.currentThemeName == "ExpertTheme_" + i)
             {
                 MyGameConstants.currentThemeIndex = i;
             }

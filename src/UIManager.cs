@@ -187,8 +187,8 @@ public class UIManager : MonoBehaviour
 
     #region Private Static Variables
 
-    internal Color hintColor_1 = new Color(255, 255, 255, 0.15f);   // For tutorial
-    internal Color hintColor_2 = new Color(255, 255, 255, 0.30f);   // For tutorial
+    internal Color hintColor_1 = new Color(1, 1, 1, 0.15f);   // For tutorial
+    internal Color hintColor_2 = new Color(1, 1, 1, 0.30f);   // For tutorial
 
     Vector3 resetCamPos = new Vector3(0, 1, -15);                   // For cam position
     Vector3 restartBtnPosleft = new Vector3(-50, -265, 0);          // Restart Button position left
@@ -370,6 +370,8 @@ public class UIManager : MonoBehaviour
     /// <param name="day">Day.</param>
     public void DailyBonusClaimBtn_Click (int day)
     {
+        allClaimButtons [day].GetComponent <Button> ().interactable = false;
+
         switch (day)
         {
             case 0:

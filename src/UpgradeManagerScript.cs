@@ -74,6 +74,7 @@ public class UpgradeManagerScript : MonoBehaviour
 
 		subscriptionSetUp.SetActive (false);
 		subscriptionSetUpBuyBtn.SetActive (false);
+		showSubscription = false;
 
 		characterIndexOnPath = MyGameConstants.currentPlayerIndex;
 
@@ -86,7 +87,7 @@ public class UpgradeManagerScript : MonoBehaviour
 
 		gorillaBg.transform.localScale = Vector3.zero;
 
-		if (MyGameConstants.currentPlayerIndex == 3) {
+		if (allCharacters [3].activeInHierarchy) {
 			gorillaBg.transform.localScale = Vector3.one;
 		}
 
@@ -518,7 +519,8 @@ public class UpgradeManagerScript : MonoBehaviour
 		GameDataHandler.Instance.GameData.CharacterStatus [11] = 1;
 		CharTimerText [2].gameObject.SetActive (false);
 		charUnlockAfterText [2].gameObject.SetActive (false);
-		availableBtn.SetActive (true);
+		if (selectedCharacterIndex == 11)
+			availableBtn.SetActive (true);
 		singlecharacterBuyBtns [2].SetActive (false);
 	} 
 
@@ -527,7 +529,8 @@ public class UpgradeManagerScript : MonoBehaviour
 		GameDataHandler.Instance.GameData.CharacterStatus [10] = 1;
 		CharTimerText [1].gameObject.SetActive (false);
 		charUnlockAfterText [1].gameObject.SetActive (false);
-		availableBtn.SetActive (true);
+		if (selectedCharacterIndex == 10)
+			availableBtn.SetActive (true);
 		singlecharacterBuyBtns [1].SetActive (false);
 	} 
 
@@ -536,7 +539,8 @@ public class UpgradeManagerScript : MonoBehaviour
 		GameDataHandler.Instance.GameData.CharacterStatus [9] = 1;
 		CharTimerText [0].gameObject.SetActive (false);
 		charUnlockAfterText [0].gameObject.SetActive (false);
-		availableBtn.SetActive (true);
+		if (selectedCharacterIndex == 9)
+			availableBtn.SetActive (true);
 		singlecharacterBuyBtns [0].SetActive (false);
 	}
 

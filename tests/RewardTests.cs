@@ -24,7 +24,7 @@ public class RewardTests : GameTest
 		Assert.True (wheel.megaGoldAnim.activeSelf);
 		Assert.True (wheel.rewardClaimBtn.activeSelf);
 
-		Run ("click SpinWheelControllerScript.RewardClaimClick", "wait 1.5");
+		Run ("click SpinWheelControllerScript.RewardClaimClick", "click SpinWheelControllerScript.RewardClaimClick", "wait 1.5");
 		Assert.Equal (750, Data.TotalGold);
 		Assert.True (Shown (MyGameConstants.MenuPage));
 
@@ -67,7 +67,7 @@ public class RewardTests : GameTest
 
 		Run ("click CardsManagerScript.UnlockedCardClick 0", "wait 1");
 		Assert.Equal ("100", cards.rewardGoldtext.text);
-		Run ("click CardsManagerScript.ClaimBtnClick", "wait 1.5");
+		Run ("click CardsManagerScript.ClaimBtnClick", "click CardsManagerScript.ClaimBtnClick", "wait 1.5");
 		Assert.Equal (600, Data.TotalGold);
 		Assert.Contains ("totalGoldText 600", Screen);
 		Assert.Contains ("not on the screen", Printed.By ("click CardsManagerScript.ClaimBtnClick"));

@@ -53,6 +53,7 @@ namespace UnityEngine
             PlayerLoop.AddInvoke(this, methodName, m, Math.Max(0f, time), Math.Max(0f, repeatRate));
         }
         public void CancelInvoke(string methodName) => PlayerLoop.CancelInvokes(this, methodName ?? "");
+        public void CancelInvoke() => PlayerLoop.CancelInvokes(this, null);
         public bool IsInvoking(string methodName) => PlayerLoop.IsInvoking(this, methodName ?? "");
 
         // Coroutines: stopped when the object is deactivated or the component destroyed.
