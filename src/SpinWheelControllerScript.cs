@@ -265,7 +265,7 @@ public class SpinWheelControllerScript : MonoBehaviour
 		gotPlusOneSpin = false;
 		AudioManager.Instance.spinAudioSource.pitch = 1f;
 		AudioManager.Instance.spinAudioSource.Play();
-		if ((bool)AnalyticsHandler_CaltaVo.Instance)
+		if (AnalyticsHandler_CaltaVo.Instance)
 		{
 			AnalyticsHandler_CaltaVo.Instance.SetReachedPage("SpinWheelPage_Spin_Button");
 		}
@@ -275,7 +275,7 @@ public class SpinWheelControllerScript : MonoBehaviour
 	{
 		MyGameConstants.SpinWheelPage.SetActive(false);
 		MyGameConstants.MenuPage.SetActive(true);
-		if ((bool)AnalyticsHandler_CaltaVo.Instance)
+		if (AnalyticsHandler_CaltaVo.Instance)
 		{
 			AnalyticsHandler_CaltaVo.Instance.SetReachedPage("SpinWheelPage_Back_Button");
 		}
@@ -283,11 +283,11 @@ public class SpinWheelControllerScript : MonoBehaviour
 
 	public void GetFreeSpinClick()
 	{
-		if ((bool)PluginManager.Instance)
+		if (PluginManager.Instance)
 		{
 			PluginManager.Instance.ShowRewardedVideoAd(0, RewardType_CaltaVo.SpinVideoReward);
 		}
-		if ((bool)AnalyticsHandler_CaltaVo.Instance)
+		if (AnalyticsHandler_CaltaVo.Instance)
 		{
 			AnalyticsHandler_CaltaVo.Instance.SetReachedPage("SpinWheelPage_GetFreeSpin_Button");
 		}
@@ -355,7 +355,7 @@ public class SpinWheelControllerScript : MonoBehaviour
 		{
 			Invoke("OffPlusOneSpinAnim", 1f);
 		}
-		if ((bool)AnalyticsHandler_CaltaVo.Instance)
+		if (AnalyticsHandler_CaltaVo.Instance)
 		{
 			AnalyticsHandler_CaltaVo.Instance.SetReachedPage("SpinWheelPage_Reward_Claim_Button");
 		}

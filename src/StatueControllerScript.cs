@@ -8,7 +8,7 @@ public class StatueControllerScript : MonoBehaviour
 
 	private void Start()
 	{
-		animStatue = base.gameObject.GetComponent<Animation>();
+		animStatue = gameObject.GetComponent<Animation>();
 	}
 
 	private void OnTriggerEnter(Collider other)
@@ -17,7 +17,7 @@ public class StatueControllerScript : MonoBehaviour
 		{
 			MyGameConstants.killedByStatue = true;
 			GamePlayManagerScript.Instance.failType = FailType.Statue;
-			base.gameObject.GetComponent<BoxCollider>().enabled = false;
+			gameObject.GetComponent<BoxCollider>().enabled = false;
 			animStatue.Play(pushClip.name);
 			AudioManager.Instance.gamePlayAudioSource.Stop();
 			UIManager.Instance.AllPagesOff();
@@ -32,8 +32,8 @@ public class StatueControllerScript : MonoBehaviour
 		MyGameConstants.killedByStatue = false;
 		GamePlayManagerScript.Instance.PlayerShoutingSound();
 		GamePlayManagerScript.Instance.gameStatus = GameStatus.PreLevelFail;
-		iTween.MoveTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Y", (object)(GamePlayManagerScript.Instance.currentPlayer.transform.position.y + 3f), "Z", (object)(GamePlayManagerScript.Instance.currentPlayer.transform.position.z - 8f), "time", (object)0.5, "easetype", (object)iTween.EaseType.linear, "oncomplete", (object)"SpikeBallPullDownAnim", "oncompletetarget", (object)GamePlayManagerScript.Instance.gameObject));
-		iTween.RotateTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Z", (object)180, "time", (object)0.5, "easetype", (object)iTween.EaseType.linear));
+		iTween.MoveTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Y", GamePlayManagerScript.Instance.currentPlayer.transform.position.y + 3f, "Z", GamePlayManagerScript.Instance.currentPlayer.transform.position.z - 8f, "time", 0.5, "easetype", iTween.EaseType.linear, "oncomplete", "SpikeBallPullDownAnim", "oncompletetarget", GamePlayManagerScript.Instance.gameObject));
+		iTween.RotateTo(GamePlayManagerScript.Instance.playerChar, iTween.Hash("Z", 180, "time", 0.5, "easetype", iTween.EaseType.linear));
 	}
 
 	private void HitAudioPlay()

@@ -21,14 +21,14 @@ public class SurpriseTextAnimScript : MonoBehaviour
 			surpriseTexts[i].gameObject.transform.localScale = Vector3.zero;
 		}
 		surpriseText = surpriseTexts[Random.Range(0, surpriseTexts.Length)].gameObject;
-		iTween.MoveTo(base.gameObject, iTween.Hash("x", (object)0, "time", (object)0.25, "easetype", (object)iTween.EaseType.linear, "islocal", (object)true));
-		iTween.ScaleTo(surpriseText, iTween.Hash("scale", (object)Vector3.one, "time", (object)0.45, "delay", (object)0.3, "easetype", (object)iTween.EaseType.easeOutBack, "islocal", (object)true));
-		iTween.ScaleTo(surpriseText, iTween.Hash("scale", (object)Vector3.zero, "time", (object)0.25, "delay", (object)1.5, "easetype", (object)iTween.EaseType.easeInBack));
-		iTween.MoveTo(base.gameObject, iTween.Hash("x", (object)(-800), "time", (object)0.25, "delay", (object)1.8, "easetype", (object)iTween.EaseType.linear, "oncomplete", (object)"OffText", "oncompletetarget", (object)base.gameObject, "islocal", (object)true));
+		iTween.MoveTo(gameObject, iTween.Hash("x", 0, "time", 0.25, "easetype", iTween.EaseType.linear, "islocal", true));
+		iTween.ScaleTo(surpriseText, iTween.Hash("scale", Vector3.one, "time", 0.45, "delay", 0.3, "easetype", iTween.EaseType.easeOutBack, "islocal", true));
+		iTween.ScaleTo(surpriseText, iTween.Hash("scale", Vector3.zero, "time", 0.25, "delay", 1.5, "easetype", iTween.EaseType.easeInBack));
+		iTween.MoveTo(gameObject, iTween.Hash("x", -800, "time", 0.25, "delay", 1.8, "easetype", iTween.EaseType.linear, "oncomplete", "OffText", "oncompletetarget", gameObject, "islocal", true));
 	}
 
 	private void OffText()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -75,7 +75,7 @@ public class ThemeController : MonoBehaviour
         {
             GetIntermediateThemeIndex();
 
-            intermediateThemeAllTiles = GamePlayManagerScript.Instance.intermediateThemes[(int)MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
+            intermediateThemeAllTiles = GamePlayManagerScript.Instance.intermediateThemes[MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
             intermediateThemeTilesId = new int[intermediateThemeAllTiles.Length];
             RenamingAllTilesInATheme();
             MyGameConstants.currentColumnsInTheme = 3;
@@ -99,7 +99,7 @@ public class ThemeController : MonoBehaviour
         {
             GetExpertThemeIndex();
 
-            expertThemeAllTiles = GamePlayManagerScript.Instance.expertThemes[(int)MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
+            expertThemeAllTiles = GamePlayManagerScript.Instance.expertThemes[MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
             expertThemeTilesId = new int[expertThemeAllTiles.Length];
             RenamingAllTilesInATheme();
             MyGameConstants.currentColumnsInTheme = 3;
@@ -131,7 +131,7 @@ public class ThemeController : MonoBehaviour
         {
             GetTwoColumnEasyModeThemeIndex();
 
-            twoColumnThemeEasyModeAllTiles = GamePlayManagerScript.Instance.twoColumnEasyModeThemes[(int)MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
+            twoColumnThemeEasyModeAllTiles = GamePlayManagerScript.Instance.twoColumnEasyModeThemes[MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
             twoColumnThemeEasyModeTilesId = new int[twoColumnThemeEasyModeAllTiles.Length];
             RenamingAllTilesInATheme();
             MyGameConstants.currentColumnsInTheme = 2;
@@ -155,7 +155,7 @@ public class ThemeController : MonoBehaviour
         {
             GetVersusThemeIndex();
 
-            versusThemeAllTiles = GamePlayManagerScript.Instance.allversusThemes[(int)MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
+            versusThemeAllTiles = GamePlayManagerScript.Instance.allversusThemes[MyGameConstants.currentThemeIndex].GetComponent<TilesController>().allTiles;
             versusThemeTilesId = new int[versusThemeAllTiles.Length];
             RenamingAllTilesInATheme();
             MyGameConstants.currentColumnsInTheme = 3;
