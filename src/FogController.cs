@@ -24,7 +24,7 @@ public class FogController : MonoBehaviour
 
     Color newFogColor;
     Color newAmbientColor;
-    int tempValue;
+    int colorIndex;
 
     public static FogController Instance;
 
@@ -35,31 +35,31 @@ public class FogController : MonoBehaviour
 
     public void ChangingFogAndAmbienColorTempleTheme()
     {
-        tempValue = Random.Range(0, allColorHexCodes.Length);
+        colorIndex = Random.Range(0, allColorHexCodes.Length);
         // Set the supplied color code to the new color
-        ColorUtility.TryParseHtmlString(allColorHexCodes[tempValue], out newFogColor);
+        ColorUtility.TryParseHtmlString(allColorHexCodes[colorIndex], out newFogColor);
         RenderSettings.fogColor = newFogColor;
-        ColorUtility.TryParseHtmlString(allLightColorHexCodes[tempValue], out newAmbientColor);
+        ColorUtility.TryParseHtmlString(allLightColorHexCodes[colorIndex], out newAmbientColor);
         RenderSettings.ambientLight = newAmbientColor;
     }
 
     public void ChangingFogAndAmbienColorWaterFallTheme()
     {
-        tempValue = Random.Range(0, allColorHexCodesWaterFall.Length);
+        colorIndex = Random.Range(0, allColorHexCodesWaterFall.Length);
         // Set the supplied color code to the new color
-        ColorUtility.TryParseHtmlString(allColorHexCodesWaterFall[tempValue], out newFogColor);
+        ColorUtility.TryParseHtmlString(allColorHexCodesWaterFall[colorIndex], out newFogColor);
         RenderSettings.fogColor = newFogColor;
-        ColorUtility.TryParseHtmlString(allLightColorHexCodesWaterFall[tempValue], out newAmbientColor);
+        ColorUtility.TryParseHtmlString(allLightColorHexCodesWaterFall[colorIndex], out newAmbientColor);
         RenderSettings.ambientLight = newAmbientColor;
     }
 
     public void ChangingFogAndAmbienColorForestTheme()
     {
-        tempValue = Random.Range(0, allColorHexCodesForest.Length);
+        colorIndex = Random.Range(0, allColorHexCodesForest.Length);
         // Set the supplied color code to the new color
-        ColorUtility.TryParseHtmlString(allColorHexCodesForest[tempValue], out newFogColor);
+        ColorUtility.TryParseHtmlString(allColorHexCodesForest[colorIndex], out newFogColor);
         RenderSettings.fogColor = newFogColor;
-        ColorUtility.TryParseHtmlString(allLightColorHexCodesForest[tempValue], out newAmbientColor);
+        ColorUtility.TryParseHtmlString(allLightColorHexCodesForest[colorIndex], out newAmbientColor);
         RenderSettings.ambientLight = newAmbientColor;
     }
 

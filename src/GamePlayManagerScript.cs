@@ -298,24 +298,24 @@ public class GamePlayManagerScript : MonoBehaviour
     private Vector3 fireWheelRot;
     #endregion
 
-    #region Theme Temp Variables
+    #region Theme Index Variables
 
-    private int temp2;
-    private int temp3;
-    private int temp4;
-    private int temp5;
-    private int temp6;
-    private int temp7;
-    private int temp8;
-    private int temp9;
-    private int temp10;
-    private int temp11;
-    private int temp12;
-    private int temp13;
-    private int temp14;
-    private int temp15;
-    private int temp16;
-    private int temp17;
+    private int set1_firstIntermediateIndex;
+    private int set1_secondIntermediateIndex;
+    private int set1_rightTurningIndex;
+    private int set2_frontIndex;
+    private int set2_leftIndex;
+    private int set2_rightIndex;
+    private int set3_leftIndex;
+    private int set3_frontIndex;
+    private int set4_firstIntermediateIndex;
+    private int set4_secondIntermediateIndex;
+    private int set4_rightTurningIndex;
+    private int set5_frontIndex;
+    private int set5_leftIndex;
+    private int set5_rightIndex;
+    private int set6_leftIndex;
+    private int set6_frontIndex;
 
     #endregion
 
@@ -3838,9 +3838,9 @@ public class GamePlayManagerScript : MonoBehaviour
     #region All Sets Creations
     public void CreatingSetThemes_1()
     {
-        temp2 = Random.Range(0, set1_intermediateSetOfThemes.Length);
-        set1_intermediateSetOfThemes[temp2].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set1_intermediateSetOfThemes[temp2];
+        set1_firstIntermediateIndex = Random.Range(0, set1_intermediateSetOfThemes.Length);
+        set1_intermediateSetOfThemes[set1_firstIntermediateIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set1_intermediateSetOfThemes[set1_firstIntermediateIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
         if (GameDataHandler.Instance.GameData.CheckPointsCrossed == 0)
@@ -3850,10 +3850,10 @@ public class GamePlayManagerScript : MonoBehaviour
         }
         playerSpawnBeforeTheme = previousTheme;
 
-        temp3 = Random.Range(0, set1_intermediateSetOfThemes.Length);
+        set1_secondIntermediateIndex = Random.Range(0, set1_intermediateSetOfThemes.Length);
         CheckThirdThemeRepeat_Set1();
-        set1_intermediateSetOfThemes[temp3].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set1_intermediateSetOfThemes[temp3];
+        set1_intermediateSetOfThemes[set1_secondIntermediateIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set1_intermediateSetOfThemes[set1_secondIntermediateIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
 
@@ -3914,9 +3914,9 @@ public class GamePlayManagerScript : MonoBehaviour
         statue.transform.position = previousTheme.GetComponent<ThemeController>().statuePoint.transform.position;
         statue.transform.GetChild(0).GetComponent<BoxCollider>().enabled = true;
 
-        temp4 = Random.Range(0, set1_RightTurningSetOfThemes.Length);
-        set1_RightTurningSetOfThemes[temp4].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set1_RightTurningSetOfThemes[temp4];
+        set1_rightTurningIndex = Random.Range(0, set1_RightTurningSetOfThemes.Length);
+        set1_RightTurningSetOfThemes[set1_rightTurningIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set1_RightTurningSetOfThemes[set1_rightTurningIndex];
         previousTheme.transform.eulerAngles = rightMoveThemesRot;
         CheckAllTiles();
 
@@ -3929,9 +3929,9 @@ public class GamePlayManagerScript : MonoBehaviour
 
     public void CreatingSetThemes_2()
     {
-        temp5 = Random.Range(0, set2_frontSetOfThemes.Length);
-        set2_frontSetOfThemes[temp5].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set2_frontSetOfThemes[temp5];
+        set2_frontIndex = Random.Range(0, set2_frontSetOfThemes.Length);
+        set2_frontSetOfThemes[set2_frontIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set2_frontSetOfThemes[set2_frontIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
         playerSpawnBeforeTheme = previousTheme;
@@ -3987,18 +3987,18 @@ public class GamePlayManagerScript : MonoBehaviour
             checkPointIndicationFlag.transform.position = checkPointTheme[9].GetComponent<ThemeController>().charUnlockBasePoint.transform.position;
         }
 
-        temp6 = Random.Range(0, set2_leftSetOfThemes.Length);
-        set2_leftSetOfThemes[temp6].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set2_leftSetOfThemes[temp6];
+        set2_leftIndex = Random.Range(0, set2_leftSetOfThemes.Length);
+        set2_leftSetOfThemes[set2_leftIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set2_leftSetOfThemes[set2_leftIndex];
         previousTheme.transform.eulerAngles = leftMoveThemesRot;
         CheckAllTiles();
         if (GameDataHandler.Instance.GameData.CheckPointsCrossed == 2 || GameDataHandler.Instance.GameData.CheckPointsCrossed == 6 || GameDataHandler.Instance.GameData.CheckPointsCrossed == 10)
         {
             ShowBooster();
         }
-        temp7 = Random.Range(0, set2_rightSetOfThemes.Length);
-        set2_rightSetOfThemes[temp7].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set2_rightSetOfThemes[temp7];
+        set2_rightIndex = Random.Range(0, set2_rightSetOfThemes.Length);
+        set2_rightSetOfThemes[set2_rightIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set2_rightSetOfThemes[set2_rightIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
 
@@ -4010,32 +4010,32 @@ public class GamePlayManagerScript : MonoBehaviour
 
     public void CreatingSetThemes_3()
     {
-        temp8 = Random.Range(0, set3_leftSetOfThemes.Length);
-        set3_leftSetOfThemes[temp8].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set3_leftSetOfThemes[temp8];
+        set3_leftIndex = Random.Range(0, set3_leftSetOfThemes.Length);
+        set3_leftSetOfThemes[set3_leftIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set3_leftSetOfThemes[set3_leftIndex];
         previousTheme.transform.eulerAngles = leftMoveThemesRot;
         CheckAllTiles();
 
-        temp9 = Random.Range(0, set3_frontSetOfThemes.Length);
-        set3_frontSetOfThemes[temp9].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set3_frontSetOfThemes[temp9];
+        set3_frontIndex = Random.Range(0, set3_frontSetOfThemes.Length);
+        set3_frontSetOfThemes[set3_frontIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set3_frontSetOfThemes[set3_frontIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
     }
 
     public void CreatingSetThemes_4()
     {
-        temp10 = Random.Range(0, set4_intermediateSetOfThemes.Length);
-        set4_intermediateSetOfThemes[temp10].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set4_intermediateSetOfThemes[temp10];
+        set4_firstIntermediateIndex = Random.Range(0, set4_intermediateSetOfThemes.Length);
+        set4_intermediateSetOfThemes[set4_firstIntermediateIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set4_intermediateSetOfThemes[set4_firstIntermediateIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
         playerSpawnBeforeTheme = previousTheme;
 
-        temp11 = Random.Range(0, set4_intermediateSetOfThemes.Length);
+        set4_secondIntermediateIndex = Random.Range(0, set4_intermediateSetOfThemes.Length);
         CheckThirdThemeRepeat_Set4();
-        set4_intermediateSetOfThemes[temp11].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set4_intermediateSetOfThemes[temp11];
+        set4_intermediateSetOfThemes[set4_secondIntermediateIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set4_intermediateSetOfThemes[set4_secondIntermediateIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
         checkPointTheme[2] = previousTheme;
@@ -4077,9 +4077,9 @@ public class GamePlayManagerScript : MonoBehaviour
         {
             ShowBooster();
         }
-        temp12 = Random.Range(0, set4_RightTurningSetOfThemes.Length);
-        set4_RightTurningSetOfThemes[temp12].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set4_RightTurningSetOfThemes[temp12];
+        set4_rightTurningIndex = Random.Range(0, set4_RightTurningSetOfThemes.Length);
+        set4_RightTurningSetOfThemes[set4_rightTurningIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set4_RightTurningSetOfThemes[set4_rightTurningIndex];
         previousTheme.transform.eulerAngles = rightMoveThemesRot;
         CheckAllTiles();
         if (GameDataHandler.Instance.GameData.CheckPointsCrossed == 3 || GameDataHandler.Instance.GameData.CheckPointsCrossed == 7)
@@ -4090,9 +4090,9 @@ public class GamePlayManagerScript : MonoBehaviour
 
     public void CreatingSetThemes_5()
     {
-        temp13 = Random.Range(0, set5_frontSetOfThemes.Length);
-        set5_frontSetOfThemes[temp13].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set5_frontSetOfThemes[temp13];
+        set5_frontIndex = Random.Range(0, set5_frontSetOfThemes.Length);
+        set5_frontSetOfThemes[set5_frontIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set5_frontSetOfThemes[set5_frontIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
         playerSpawnBeforeTheme = previousTheme;
@@ -4130,18 +4130,18 @@ public class GamePlayManagerScript : MonoBehaviour
             checkPointIndicationFlag.transform.position = checkPointTheme[7].GetComponent<ThemeController>().charUnlockBasePoint.transform.position;
         }
 
-        temp14 = Random.Range(0, set5_leftSetOfThemes.Length);
-        set5_leftSetOfThemes[temp14].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set5_leftSetOfThemes[temp14];
+        set5_leftIndex = Random.Range(0, set5_leftSetOfThemes.Length);
+        set5_leftSetOfThemes[set5_leftIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set5_leftSetOfThemes[set5_leftIndex];
         previousTheme.transform.eulerAngles = leftMoveThemesRot;
         CheckAllTiles();
         if (GameDataHandler.Instance.GameData.CheckPointsCrossed == 4 || GameDataHandler.Instance.GameData.CheckPointsCrossed == 8)
         {
             ShowBooster();
         }
-        temp15 = Random.Range(0, set5_rightSetOfThemes.Length);
-        set5_rightSetOfThemes[temp15].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set5_rightSetOfThemes[temp15];
+        set5_rightIndex = Random.Range(0, set5_rightSetOfThemes.Length);
+        set5_rightSetOfThemes[set5_rightIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set5_rightSetOfThemes[set5_rightIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
 
@@ -4153,15 +4153,15 @@ public class GamePlayManagerScript : MonoBehaviour
 
     public void CreatingSetThemes_6()
     {
-        temp16 = Random.Range(0, set6_leftSetOfThemes.Length);
-        set6_leftSetOfThemes[temp16].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set6_leftSetOfThemes[temp16];
+        set6_leftIndex = Random.Range(0, set6_leftSetOfThemes.Length);
+        set6_leftSetOfThemes[set6_leftIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set6_leftSetOfThemes[set6_leftIndex];
         previousTheme.transform.eulerAngles = leftMoveThemesRot;
         CheckAllTiles();
 
-        temp17 = Random.Range(0, set6_frontSetOfThemes.Length);
-        set6_frontSetOfThemes[temp17].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
-        previousTheme = set6_frontSetOfThemes[temp17];
+        set6_frontIndex = Random.Range(0, set6_frontSetOfThemes.Length);
+        set6_frontSetOfThemes[set6_frontIndex].transform.position = previousTheme.GetComponent<ThemeController>().themeEndPoint.transform.position;
+        previousTheme = set6_frontSetOfThemes[set6_frontIndex];
         previousTheme.transform.eulerAngles = frontMoveThemesRot;
         CheckAllTiles();
     }
@@ -4171,10 +4171,10 @@ public class GamePlayManagerScript : MonoBehaviour
 
     private void CheckThirdThemeRepeat_Set1()
     {
-        if (temp3 == temp2)
+        if (set1_secondIntermediateIndex == set1_firstIntermediateIndex)
         {
-            temp3 = Random.Range(0, set1_intermediateSetOfThemes.Length);
-            if (temp3 == temp2)
+            set1_secondIntermediateIndex = Random.Range(0, set1_intermediateSetOfThemes.Length);
+            if (set1_secondIntermediateIndex == set1_firstIntermediateIndex)
             {
                 CheckThirdThemeRepeat_Set1();
             }
@@ -4183,10 +4183,10 @@ public class GamePlayManagerScript : MonoBehaviour
 
     private void CheckThirdThemeRepeat_Set4()
     {
-        if (temp11 == temp10)
+        if (set4_secondIntermediateIndex == set4_firstIntermediateIndex)
         {
-            temp11 = Random.Range(0, set4_intermediateSetOfThemes.Length);
-            if (temp11 == temp10)
+            set4_secondIntermediateIndex = Random.Range(0, set4_intermediateSetOfThemes.Length);
+            if (set4_secondIntermediateIndex == set4_firstIntermediateIndex)
             {
                 CheckThirdThemeRepeat_Set4();
             }

@@ -42,7 +42,7 @@ public class LevelFailPageScript : MonoBehaviour
 	/// <summary>
 	/// Coin toss that picks the share button: 0 shows Twitter, 1 shows Instagram.
 	/// </summary>
-	private int temp;
+	private int shareButtonValue;
 	private int buttonGlowImageValue;
 	private int tempHeaderTextValue;
 
@@ -69,8 +69,8 @@ public class LevelFailPageScript : MonoBehaviour
 		// With int bounds, Random.Range excludes the upper bound, so with four glow images this
 		// picks a value from 0 to 3.
 		buttonGlowImageValue = UnityEngine.Random.Range(0,allButtonGlowImages.Length);
-		temp = UnityEngine.Random.Range(0, 2);
-		if(temp == 0)
+		shareButtonValue = UnityEngine.Random.Range(0, 2);
+		if(shareButtonValue == 0)
 		{
 			twittershareBtn.SetActive(true);
 			instaShareBtn.SetActive(false);
@@ -82,7 +82,7 @@ public class LevelFailPageScript : MonoBehaviour
 				buttonGlowImageValue = 2;
 			}
 		}
-		else if(temp == 1)
+		else if(shareButtonValue == 1)
 		{
 			twittershareBtn.SetActive(false);
 			instaShareBtn.SetActive(true);

@@ -27,7 +27,7 @@ public class MenuPageAnimationScript : MonoBehaviour
 	public GameObject instaShareBtn;
 
 	protected internal int showSubscriptionValue;
-	private int temp;
+	private int shareButtonValue;
 	private int buttonGlowImageValue;
 	
 	void OnEnable () 
@@ -64,8 +64,8 @@ public class MenuPageAnimationScript : MonoBehaviour
 			allGlowImages[i].SetActive(false);
 		}
 		buttonGlowImageValue = UnityEngine.Random.Range(0,allGlowImages.Length);
-		temp = UnityEngine.Random.Range(0, 2);
-		if(temp == 0)
+		shareButtonValue = UnityEngine.Random.Range(0, 2);
+		if(shareButtonValue == 0)
 		{
 			facebookShareBtn.SetActive(true);
 			instaShareBtn.SetActive(false);
@@ -77,7 +77,7 @@ public class MenuPageAnimationScript : MonoBehaviour
 				buttonGlowImageValue = 0;
 			}
 		}
-		else if(temp == 1)
+		else if(shareButtonValue == 1)
 		{
 			facebookShareBtn.SetActive(false);
 			instaShareBtn.SetActive(true);

@@ -25,7 +25,7 @@ public class VersusModeResultsPageScript : MonoBehaviour
     public GameObject twittershareBtn, instaShareBtn;
 
     int tempHeaderTextValue;
-    int temp;
+    int shareButtonValue;
     int buttonGlowImageValue;
 
     #endregion member Variables
@@ -47,9 +47,9 @@ public class VersusModeResultsPageScript : MonoBehaviour
         // lights instead.
         buttonGlowImageValue = Random.Range(0, allButtonGlowImages.Length);
 
-        temp = Random.Range(0, 2);
+        shareButtonValue = Random.Range(0, 2);
 
-        if (temp == 0)
+        if (shareButtonValue == 0)
         {
             twittershareBtn.SetActive(true);
             instaShareBtn.SetActive(false);
@@ -59,7 +59,7 @@ public class VersusModeResultsPageScript : MonoBehaviour
                 buttonGlowImageValue = 2;
             }
         }
-        else if (temp == 1)
+        else if (shareButtonValue == 1)
         {
             twittershareBtn.SetActive(false);
             instaShareBtn.SetActive(true);
