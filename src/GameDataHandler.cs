@@ -81,9 +81,9 @@ public class GameData
 	/// 0 locked, 1 owned. Character 0 is the one a new player plays, so it starts owned.
 	/// </summary>
 	public int[] CardsStatus = new int[32];
-	public int[] CharacterStatus = new int[12];
-	public int[] GamePlayCharacterUnlockStatus = new int[10];
-	public int[] AchievementStatus = new int[10];
+	public int[] CharacterStatus = new int[MyGameConstants.TotalCharacters];
+	public int[] GamePlayCharacterUnlockStatus = new int[MyGameConstants.GamePlayUnlockTotalCharacters];
+	public int[] AchievementStatus = new int[MyGameConstants.TotalInGameAchievements];
 
 	public GameData()
 	{

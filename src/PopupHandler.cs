@@ -29,8 +29,8 @@ public class PopupHandler : MonoBehaviour {
                 MyGameConstants.FirstFreeGiftPopup.SetActive(false);
             }
 			else if(colliderType==ColliderType.Second){
-				// Besides the unclaimed flag, this also needs CharacterStatus[3] to be 0.
-				if (!GameDataHandler.Instance.GameData.CharUnlockFreeGift && GameDataHandler.Instance.GameData.CharacterStatus[3]==0)
+				// Besides the unclaimed flag, this also needs the fourth character to be locked, at 0.
+				if (!GameDataHandler.Instance.GameData.CharUnlockFreeGift && GameDataHandler.Instance.GameData.CharacterStatus[(int)GamePlayUnlockingCharIndex.CharFourth]==0)
 				{
 					Invoke("OpenCharFreeGiftPopup", 0.75f);
 				}

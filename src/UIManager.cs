@@ -2522,7 +2522,7 @@ public class UIManager : MonoBehaviour
 	public void CharGiftRewardClaimBtn_Click ()
     {
         // Making char as unlocked
-        GameDataHandler.Instance.GameData.CharacterStatus [3] = 1;
+        GameDataHandler.Instance.GameData.CharacterStatus [(int)GamePlayUnlockingCharIndex.CharFourth] = 1;
       
         MyGameConstants.CharUnlockFreeGiftRewardPopup.SetActive (false);            // Off CharUnlockFreeGiftRewardPopup
 

@@ -591,13 +591,13 @@ public class UpgradeManagerScript : MonoBehaviour
 
 				if (ServerDataHandler.Instance && ServerDataHandler.Instance.BaseData != null && ServerDataHandler.Instance.BaseData.GameDiscount.SetOf3.isAvailable) {
 					if (GameDataHandler.Instance.GameData.CharacterStatus [1] == 0
-					    || GameDataHandler.Instance.GameData.CharacterStatus [7] == 0 || GameDataHandler.Instance.GameData.GamePlayCharacterUnlockStatus [1] == 0) {
+					    || GameDataHandler.Instance.GameData.CharacterStatus [7] == 0 || GameDataHandler.Instance.GameData.GamePlayCharacterUnlockStatus [(int)MyGameConstants.GamePlayCharacterId.KNIFE] == 0) {
 						setOff3_On = true;
 					}
 				}
 
 				if (ServerDataHandler.Instance && ServerDataHandler.Instance.BaseData != null && ServerDataHandler.Instance.BaseData.GameDiscount.SetOf1.isAvailable) {
-					if (GameDataHandler.Instance.GameData.GamePlayCharacterUnlockStatus [8] == 0) {
+					if (GameDataHandler.Instance.GameData.GamePlayCharacterUnlockStatus [(int)MyGameConstants.GamePlayCharacterId.SPIDERMAN] == 0) {
 						setOff1_on = true;
 					}
 				}
